@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class BollCheckOnMain : MonoBehaviour
+{
+    public GameObject playerr;
+    bool chek=true;
+    void Start()
+    {
+        
+    }
+
+    void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (chek)
+        {
+            playerr.transform.Rotate(0, -90, 0);
+            playerr.GetComponent<Animator>().SetTrigger("run");
+            Destroy(playerr, 3);
+            chek = false;
+        }
+    }
+}

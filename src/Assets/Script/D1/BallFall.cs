@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class BallFall : MonoBehaviour
+{
+     
+    void Start()
+    {
+        
+    }
+
+     
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,161 @@
+using System.Collections;
+using System.Collections.Generic;
+using TMPro;
+using UnityEngine;
+
+public class DominoLevelManager : MonoBehaviour
+{
+    public static DominoLevelManager instance;
+
+
+    void Start()
+    { 
+    }
+
+    private void Awake()
+    {
+        instance = this;
+    }
+
+    public void LevelScript(int level)
+    {
+        switch (level)
+        {
+            case 1:
+                Cranes.instance.GetComponent<Animator>().SetTrigger("nha");
+                break;
+            case 2:
+                Cranes.instance.GetComponent<Animator>().SetTrigger("nha");
+                GameObject wheelM7 = GameObject.Find("maps/M7/WheelMain");
+                Debug.Log(wheelM7.name);
+                wheelM7.GetComponent<Rigidbody2D>().drag = 0.7f;
+                wheelM7.GetComponent<Rigidbody2D>().angularDrag = 0.6f;
+                wheelM7.GetComponent<Rigidbody2D>().mass = 3;
+                break;
+            case 3:
+            case 4:
+            case 5:
+            case 6:
+            case 7:
+            case 8:
+            case 9:
+            case 10:
+            case 11:
+            case 14:
+            case 16:
+            case 17:
+            case 18:
+            case 27:
+            case 28:
+            case 30:
+            case 31:
+            case 36:
+            case 37:
+            case 38:
+            case 39:
+            case 40:
+                Cranes.instance.GetComponent<Animator>().SetTrigger("nha");
+                break;
+            case 12:
+                List<GameObject> gameObjectslv17 = new List<GameObject>();
+                gameObjectslv17.AddRange(GameObject.FindGameObjectsWithTag("crane"));
+                for (int i = 0; i < gameObjectslv17.Count; i++)
+                {
+                    gameObjectslv17[i].GetComponent<Animator>().SetTrigger("nha");
+                }
+                GameObject mass15 = GameObject.Find("maps/M16/Phz/aXX16");
+                mass15.GetComponent<Rigidbody2D>().mass =30;
+                break;
+            case 22:
+            case 23:
+                Cranes.instance.GetComponent<Animator>().SetTrigger("nha");
+                GameObject ball29F = GameObject.Find("maps/M28/Phz/Soccer-Ball");
+                ball29F.GetComponent<Rigidbody2D>().gravityScale = 6;
+                ball29F.GetComponent<Rigidbody2D>().mass = 3;
+                GameObject ball29S = GameObject.Find("maps/M28/Phz/Soccer-Ball (1)");
+                ball29S.GetComponent<Rigidbody2D>().mass = 1.5f;
+                break; 
+            case 24:
+                Cranes.instance.GetComponent<Animator>().SetTrigger("nha");
+                GameObject ball29F1 = GameObject.Find("maps/M28/Phz/Soccer-Ball");
+                ball29F1.GetComponent<Rigidbody2D>().gravityScale = 6;
+                ball29F1.GetComponent<Rigidbody2D>().mass = 3;
+                List<GameObject> lstBalst = new List<GameObject>();
+                GameObject balists = GameObject.Find("maps/M28/Phz/blist");
+                foreach (Transform balst in balists.transform)
+                {
+                    lstBalst.Add(balst.gameObject);
+                }
+               PhysicsMaterial2D phzMain = Resources.Load("Phz") as PhysicsMaterial2D;
+                for (int i = 0; i < lstBalst.Count; i++)
+                {
+                    lstBalst[i].GetComponent<Rigidbody2D>().sharedMaterial = phzMain;
+                    lstBalst[i].GetComponent<Rigidbody2D>().mass = 0.1f;
+                }
+                break;
+            case 25:
+                GameObject ball25 = GameObject.Find("maps/M24/Phz/Soccer-Ball");
+                GameObject whell25 = GameObject.Find("maps/M24/Phz/Wheel");
+                ball25.GetComponent<Rigidbody2D>().mass = 10;
+                ball25.GetComponent<Rigidbody2D>().gravityScale = 2.2f;
+                Cranes.instance.GetComponent<Animator>().SetTrigger("nha");
+                StartCoroutine(DelayLevel25(whell25));
+                break;
+            case 26:
+                GameObject ball25C = GameObject.Find("maps/M24/Phz/Soccer-Ball");
+                GameObject whell25C = GameObject.Find("maps/M24/Phz/Wheel");
+                ball25C.GetComponent<Rigidbody2D>().mass = 10;
+                ball25C.GetComponent<Rigidbody2D>().gravityScale = 2.2f;
+                Cranes.instance.GetComponent<Animator>().SetTrigger("nha");
+                StartCoroutine(DelayLevel26(whell25C));
+                break;
+            case 29:
+                GameObject ball29 = GameObject.Find("maps/M24/Phz/Soccer-Ball");
+                GameObject whell29 = GameObject.Find("maps/M24/Phz/Wheel");
+                GameObject whell291 = GameObject.Find("maps/M24/Phz/Wheel (1)");
+                whell29.GetComponent<Rigidbody2D>().mass = 0.5f;
+                ball29.GetComponent<Rigidbody2D>().mass = 2;
+                whell291.GetComponent<Rigidbody2D>().mass = 0.61f;
+                Cranes.instance.GetComponent<Animator>().SetTrigger("nha");
+                break;
+            case 13:
+            case 15:
+            case 19:
+            case 20:
+            case 21:
+            case 32:
+            case 33:
+            case 34:
+            case 35:
+                List<GameObject> gameObjectslv13 = new List<GameObject>();
+                gameObjectslv13.AddRange(GameObject.FindGameObjectsWithTag("crane"));
+                for (int i = 0; i < gameObjectslv13.Count; i++)
+                {
+                    gameObjectslv13[i].GetComponent<Animator>().SetTrigger("nha");
+                }
+            
+                break;
+            default:
+                break;
+        }
+    }
+    IEnumerator DelayLevel25(GameObject whell)
+    {
+        yield return new WaitForSeconds(3);
+        whell.GetComponent<Rigidbody2D>().mass = 3;
+        yield return 0;
+    }
+    IEnumerator DelayLevel26(GameObject whell)
+    {
+        yield return new WaitForSeconds(3f);
+         GameObject ball29S = GameObject.Find("maps/M24/Phz/Soccer-Ball");
+        ball29S.GetComponent<Rigidbody2D>().velocity = new Vector2(-5, 0);
+        whell.GetComponent<Rigidbody2D>().mass = 8;
+        whell.GetComponent<Rigidbody2D>().gravityScale = 2;
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class cccc : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

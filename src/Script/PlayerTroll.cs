@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class PlayerTroll : MonoBehaviour
+{
+    private void Start()
+    {
+        
+    }
+    private void Update()
+    {
+       
+    }
+}
