@@ -20,7 +20,7 @@ public class ManagerTroll9 : MonoBehaviour
 
     private void DelayCall()
     {
-        if (Managerlv.instance.AdModStyle == TypeImageAD.BLACK)
+        if (Managerlv.instance.AdModStyle == Mod.story)
         {
             Uimanager.instance.OnOnCompleteStartStory();
         }

@@ -36,7 +36,7 @@ public class ChooseEnamy : MonoBehaviour
         {
             Uimanager.instance.CheckChoose(gameObject);
             StartCoroutine(DelayEff());
-            if (Managerlv.instance.AdModStyle == Mod.saveUrLife)
+            if (Managerlv.instance.AdModStyle == Mod.story)
             {
                 if (Uimanager.instance.isNew &&Managerlv.instance.ValueLevel == 33)
                 {

@@ -29,7 +29,7 @@ public class ManagerTroll1 : MonoBehaviour
     }
     void DelayCall()
     {
-         if (Managerlv.instance.AdModStyle == Mod.saveUrLife)
+         if (Managerlv.instance.AdModStyle == Mod.story)
          {
            Uimanager.instance.OnOnCompleteStartStory();
          }

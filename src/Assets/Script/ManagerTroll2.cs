@@ -15,7 +15,7 @@ public class ManagerTroll2 : MonoBehaviour
     }
     void DelayCall()
     {
-        if (Managerlv.instance.AdModStyle == Managerlv.AdStyle.show) {
+        if (Managerlv.instance.AdModStyle == Mod.story) {
             Uimanager.instance.OnOnCompleteStartStory();
         }
     }

@@ -17,7 +17,7 @@ public class ManagerTroll3 : MonoBehaviour
     }
     void DelayCall()
     {
-        if (Managerlv.instance.AdModStyle == Managerlv.AdStyle.show) {
+        if (Managerlv.instance.AdModStyle == Mod.story) {
             Uimanager.instance.OnOnCompleteStartStory();
         }
     }

@@ -21,7 +21,7 @@ public class Story42 : MonoBehaviour
     }
     void DelayCall()
     {
-        if (Managerlv.instance.AdModStyle == AdModStyle.Normal)
+        if (Managerlv.instance.AdModStyle == Mod.story)
         {
             Uimanager.instance.OnOnCompleteStartStory();
         }

@@ -26,7 +26,7 @@ public class ManagerTroll11 : MonoBehaviour
     }
     void DelayCall()
     {
-        if(Managerlv.instance.AdModStyle == AdModStyle.NoAd)
+        if(Managerlv.instance.AdModStyle == Mod.story)
         {
             Uimanager.instance.OnOnCompleteStartStory();
         }    

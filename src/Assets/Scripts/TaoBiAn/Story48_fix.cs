@@ -91,7 +91,7 @@ public class Story48 : MonoBehaviour
 		 playerLeft.amin.enabled=false;
             playerRight.amin.enabled=false;
 		yield return new WaitForSeconds(2f);
-		playerRight.OnDieFocore3D();
+		playerRight.OnDieFocore3D(new Vector3());
 		yield return new WaitForSeconds(1f);
 		playerLeft.amin.enabled=true;
 		playerLeft.Turning(90);

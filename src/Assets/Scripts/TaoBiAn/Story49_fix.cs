@@ -60,7 +60,7 @@ public class Story49 : MonoBehaviour
             enamy1.amin.enabled = true;
             yield return new WaitForSeconds(0.7f);
             playerUp.Ondie();
-            playerUp.OnDieFocore3D();
+            playerUp.OnDieFocore3D(new Vector3());
             Instantiate(paticcall, playerUp.amin.transform.position, Quaternion.identity);
             SoundManager.instance.hitFight.Play();
             check = 3;

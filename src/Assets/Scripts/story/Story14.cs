@@ -21,7 +21,7 @@ public class Story14 : MonoBehaviour
     }
     private void DelayCall()
     {
-        if (Managerlv.instance.AdModStyle == AdModEX.Ad.Admod)
+        if (Managerlv.instance.AdModStyle == Mod.story)
         {
             Uimanager.instance.OnOnCompleteStartStory();
         }    
