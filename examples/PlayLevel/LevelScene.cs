@@ -74,11 +74,32 @@ public static class LevelScene {
         ui.keyMove = Host.Prefab("keyMove");
         ui.keyMove.AddComponent<AudioSource>();
         ui.keyMove.AddComponent<SpriteRenderer>();
-        ui.sound = Host.Prefab("sound");
-        var sound = ui.sound.AddComponent<SoundManager>();
-        foreach (var f in typeof(SoundManager).GetFields().Where(f => f.FieldType == typeof(AudioSource)))
-            f.SetValue(sound, Child(ui.sound, f.Name).AddComponent<AudioSource>());
+        if (!AdmodADS.instance) Services();
+        ui.sound = Sound();
         return ui;
+    }
+    /// <summary>The `sound` prefab: SoundManager with one AudioSource per sound.</summary>
+    public static GameObject Sound() {
+        var prefab = Host.Prefab("sound");
+        var sound = prefab.AddComponent<SoundManager>();
+        foreach (var f in typeof(SoundManager).GetFields().Where(f => f.FieldType == typeof(AudioSource)))
+            f.SetValue(sound, Child(prefab, f.Name).AddComponent<AudioSource>());
+        return prefab;
+    }
+
+    /// <summary>The services the main menu starts and keeps across scenes; the shop's panel holds its set.</summary>
+    public static void Services() {
+        var services = new GameObject("Services");
+        Object.DontDestroyOnLoad(services);
+        services.AddComponent<AdmodADS>();
+        services.AddComponent<LeaderBroad>();
+        services.AddComponent<UnityAds>();
+        services.AddComponent<LoadAPIID>();
+        services.AddComponent<MainMenuShare>();
+        services.AddComponent<CompleteProject.Purchaser>();
+        var shop = Ui(services, "shop");
+        Ui(shop, "set", 0, 0, 2);
+        shop.SetActive(false);
     }
 
     /// <summary>A 3D character as the story scenes hold it: Playerlv3, its Animator child with bones, its ragdoll body.</summary>
