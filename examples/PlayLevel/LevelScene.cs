@@ -102,7 +102,7 @@ public static class LevelScene {
         shop.SetActive(false);
     }
 
-    /// <summary>A 3D character as the story scenes hold it: Playerlv3, its Animator child with bones, its ragdoll body.</summary>
+    /// <summary>A character as the levels hold it: Playerlv3, its Animator child with bones, its ragdoll body (child 2).</summary>
     public static Playerlv3 Character(string name, float x) {
         var go = new GameObject(name);
         go.tag = "Player";
@@ -121,7 +121,9 @@ public static class LevelScene {
         var body = Child(go, "body");
         body.AddComponent<Rigidbody>();
         body.AddComponent<CapsuleCollider>();
-        Child(body, "blood").SetActive(false);
+        var hips = Child(body, "hips");
+        hips.AddComponent<Rigidbody2D>();
+        hips.SetActive(false);
         p.body3D.Add(body);
         return p;
     }
