@@ -121,11 +121,11 @@ namespace UnityEngine {
             Send(a, "OnCollisionEnter2D", new Collision2D(b));
             Send(b, "OnCollisionEnter2D", new Collision2D(a));
         }
-        /// <summary>Physics reports that a and b entered each other's trigger (2D and 3D).</summary>
+        /// <summary>Physics reports that a and b entered each other's trigger (2D or 3D, after their colliders).</summary>
         public static void Trigger(GameObject a, GameObject b) {
-            foreach (var pair in new[] { new[] { a, b }, new[] { b, a } }) {
-                Send(pair[0], "OnTriggerEnter2D", pair[1].GetComponent<Collider2D>() ?? pair[1].AddComponent<BoxCollider2D>());
-                Send(pair[0], "OnTriggerEnter", pair[1].GetComponent<Collider>() ?? pair[1].AddComponent<BoxCollider>());
+            foreach (var (self, other) in new[] { (a, b), (b, a) }) {
+                if (other.GetComponent<Collider2D>() is Collider2D c2) Send(self, "OnTriggerEnter2D", c2);
+                if (other.GetComponent<Collider>() is Collider c3) Send(self, "OnTriggerEnter", c3);
             }
         }
         /// <summary>Input reports a click on the object's collider.</summary>
@@ -135,10 +135,13 @@ namespace UnityEngine {
             if (go == null || !go.activeInHierarchy) return;
             foreach (var m in go.components.OfType<MonoBehaviour>().ToList()) Send(m, message, arg);
         }
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         internal static void Send(MonoBehaviour m, string message, object arg = null, bool invoked = false) {
             var args = arg == null ? new object[0] : new[] { arg };
-            var method = m.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                .FirstOrDefault(x => x.Name == message && x.GetParameters().Length == args.Length);
+            var key = (m.GetType(), message, args.Length);
+            if (!methods.TryGetValue(key, out var method))
+                methods[key] = method = m.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                    .FirstOrDefault(x => x.Name == message && x.GetParameters().Length == args.Length);
             if (method == null) {
                 if (invoked) Debug.LogError("Trying to Invoke method: " + m.GetType().Name + "." + message + " couldn't be called.");
                 return;

@@ -72,6 +72,7 @@ public class LevelTests : Game {
     static GameObject Bullet(string explosion) {
         var bullet = Host.Prefab("bullet");
         bullet.AddComponent<Rigidbody2D>();
+        bullet.AddComponent<CircleCollider2D>().isTrigger = true;
         bullet.AddComponent<Bullet>().bullet = Host.Prefab(explosion);
         return bullet;
     }
@@ -106,6 +107,7 @@ public class LevelTests : Game {
         LevelScene.Common(Mod.troll, 9);
         Host.EndLoad();
         var wall = new GameObject("wall") { tag = "wall" };
+        wall.AddComponent<BoxCollider2D>();
         var man = LevelScene.Character("man", 0);
         foreach (var target in new[] { wall, man.gameObject }) {
             var shot = Object.Instantiate(Bullet("boom " + target.name));
