@@ -18,6 +18,7 @@ public static class Program {
         Host.Run(6);
         Console.WriteLine("> choice open: " + ui.isChoose + ", keys " + ui.key.transform.GetChild(2).GetComponent<Text>().text);
         Console.WriteLine("> choose character " + choice + " (" + choices[choice - 1].taget.name + ") and press Play");
+        Host.Click(choices[choice - 1].gameObject);
         choices[choice - 1].OnMouseChoose();
         Host.Run(0.5f);
         ui.OnClickStart();

@@ -6,8 +6,8 @@ namespace UnityEngine {
     public enum RigidbodyType2D { Dynamic, Kinematic, Static }
     public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2, FreezePosition = 3, FreezeRotation = 4, FreezeAll = 7 }
     public enum RigidbodyConstraints { None = 0 }
-    public enum HumanBodyBones { Hips, Spine, Chest, Neck, Head, LeftHand, RightHand, LeftFoot, RightFoot }
-    public enum AvatarIKGoal { LeftFoot, RightFoot, LeftHand, RightHand }
+    public enum HumanBodyBones { LeftHand, RightHand }
+    public enum AvatarIKGoal { LeftHand, RightHand }
 
     public class PhysicsMaterial2D : Object { public float bounciness; }
     public class Material : Object { public Vector2 mainTextureOffset; }
@@ -76,10 +76,9 @@ namespace UnityEngine {
 
     public class AudioSource : Behaviour {
         public bool loop;
-        /// <summary>Whether the sound plays, and how often it was started (stand-in record).</summary>
+        /// <summary>Stand-in record: whether the sound plays.</summary>
         public bool isPlaying { get; private set; }
-        public int plays;
-        public void Play() { isPlaying = true; plays++; }
+        public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
     }
 

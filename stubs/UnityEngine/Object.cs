@@ -61,11 +61,9 @@ namespace UnityEngine {
         internal bool awoken, started;
         public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.Call(this, methodName, Time.time + time)); }
         public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
         public void StopCoroutine(IEnumerator routine) {
             foreach (var c in Host.coroutines.Where(c => c.stack.Contains(routine))) c.done = true;
         }
-        public void StopAllCoroutines() { foreach (var c in Host.coroutines.Where(c => c.owner == this)) c.done = true; }
         public static void print(object message) { Debug.Log(message); }
     }
 
@@ -74,7 +72,6 @@ namespace UnityEngine {
         internal bool self = true, keep, prefab;
         public string tag = "Untagged";
         public Transform transform { get; }
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) {
             objName = name;
             transform = new Transform { go = this };
@@ -114,13 +111,11 @@ namespace UnityEngine {
         }
     }
 
-    public enum Space { World, Self }
-
     public class Transform : Component, IEnumerable {
         Transform up;
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition { get; set; }
-        public Quaternion localRotation { get; set; } = Quaternion.identity;
+        internal Quaternion localRotation { get; set; } = Quaternion.identity;
         public Vector3 localScale { get; set; } = Vector3.one;
 
         public Transform parent { get { return up; } set { SetParent(value); } }
@@ -158,19 +153,10 @@ namespace UnityEngine {
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
-
-        public void Translate(Vector3 v) { Translate(v, Space.Self); }
-        public void Translate(Vector3 v, Space space) { position += space == Space.Self ? rotation * v : v; }
+        public void Translate(Vector3 v) { position += rotation * v; }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-        public void Translate(float x, float y, float z, Space space) { Translate(new Vector3(x, y, z), space); }
-        public void Rotate(Vector3 e) { Rotate(e, Space.Self); }
-        public void Rotate(Vector3 e, Space space) {
-            if (space == Space.Self) localRotation = localRotation * Quaternion.Euler(e);
-            else rotation = Quaternion.Euler(e) * rotation;
-        }
+        public void Rotate(Vector3 e) { localRotation = localRotation * Quaternion.Euler(e); }
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void Rotate(float x, float y, float z, Space space) { Rotate(new Vector3(x, y, z), space); }
         public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
     }
 }

@@ -31,5 +31,6 @@ public abstract class Game {
         choice.OnMouseChoose();
         ui.OnClickStart();
         Host.Run(20);
+        Assert.Empty(Host.errors);
     }
 }

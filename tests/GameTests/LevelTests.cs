@@ -122,6 +122,29 @@ public class LevelTests : Game {
     }
 
     [Fact]
+    public void TrollLevel5BallIsKickedBackAndKillsThePusherOrTheKicker() {
+        foreach (int script in new[] { 3, 5 }) {
+            Host.Reset();
+            var ui = LevelScene.Common(Mod.troll, 5, script);
+            var troll = new GameObject("ManagerTroll5").AddComponent<ManagerTroll5>();
+            troll.player = LevelScene.Character("pusher", -3);
+            var kicker = LevelScene.Character("kicker", 3);
+            troll.ball = new GameObject("ball") { tag = "ball" };
+            troll.ball.AddComponent<RotayBall>();
+            LevelScene.Choice(kicker);
+            Choose(ui, LevelScene.Choice(troll.player));
+            Assert.Contains("push", troll.player.amin.triggers);
+            troll.ball.GetComponent<Rigidbody2D>().velocity = new Vector2(5, 0);
+            Host.Collide(troll.ball, kicker.gameObject);
+            Assert.Contains("kick", kicker.amin.triggers);
+            Assert.Equal(new Vector2(-5, 0), troll.ball.GetComponent<Rigidbody2D>().velocity);
+            Host.Run(4.1f);
+            Host.Collide(troll.ball, troll.player.gameObject);
+            Assert.Equal(script == 3 ? troll.player.gameObject : kicker.gameObject, ui.dieObject);
+        }
+    }
+
+    [Fact]
     public void FpsShowsTheFrameRateAndReloadsTheSceneAndCmhSavesAShot() {
         Host.BeginLoad("StoryLv5");
         var fps = new GameObject("fps").AddComponent<FPS>();
