@@ -82,6 +82,7 @@ public class LevelFlowTests : Game {
         Assert.Equal("StoryLv14", SceneManager.GetActiveScene().name);
         Host.Step();
         Assert.Null(GameObject.Find("Canvas"));
+        Assert.True(SoundManager.instance);
 
         PlayerPrefs.SetInt("IS_NEW", 0);
         ui = LevelScene.Common(Mod.story, 14);
@@ -91,6 +92,8 @@ public class LevelFlowTests : Game {
         ui.OnReplay();
         int next = int.Parse(SceneManager.GetActiveScene().name.Substring("StoryLv".Length));
         Assert.Contains(next, Uimanager.lvStory);
+        ui.ReplayPratice();
+        Assert.Equal("StoryLv14", SceneManager.GetActiveScene().name);
     }
 
     [Fact]
