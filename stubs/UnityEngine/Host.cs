@@ -47,8 +47,8 @@ namespace UnityEngine {
         static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
         /// <summary>Exceptions the scripts threw; Unity logs them and goes on, and so does the stand-in.</summary>
         public static readonly List<Exception> errors = new List<Exception>();
-        /// <summary>While true, added components wait for <see cref="EndLoad"/> to be woken, as in a loading scene.</summary>
-        public static bool loading;
+        /// <summary>While true, added components wait for EndLoad to be woken, as in a loading scene.</summary>
+        internal static bool loading;
         internal static string nextScene;
 
         static Host() {
@@ -75,7 +75,7 @@ namespace UnityEngine {
             foreach (var go in objects.Where(g => g.transform.parent == null && !Resources.Holds(g)).ToList()) Kill(go);
             objects.RemoveAll(g => g.destroyed);
             invokes.Clear(); coroutines.Clear(); doomed.Clear(); errors.Clear();
-            Time.time = 0; Time.frameCount = 0; Time.timeScale = 1; nextScene = null;
+            Time.time = 0; Time.frameCount = 0; Time.timeScale = 1; nextScene = null; loading = false;
         }
 
         internal static IEnumerable<GameObject> Scene() { return objects.Where(g => g.InScene).ToList(); }
