@@ -26,6 +26,13 @@ public abstract class Game {
         Host.Run(6);
         return (ui, story, choices);
     }
+    /// <summary>A level's common objects, awake and started.</summary>
+    protected static Uimanager Level(Mod mode, int level) {
+        var ui = LevelScene.Common(mode, level);
+        Host.EndLoad();
+        Host.Step();
+        return ui;
+    }
     /// <summary>Chooses, presses Play and runs the level to its result.</summary>
     protected static void Play(Uimanager ui, ChooseEnamy choice) {
         choice.OnMouseChoose();

@@ -73,9 +73,7 @@ public class LevelFlowTests : Game {
     [Fact]
     public void NextLevelFollowsTheFirstTimeOrderThenTheLevelsLeft() {
         PlayerPrefs.SetInt("IS_NEW", 1);
-        var ui = LevelScene.Common(Mod.story, 33);
-        Host.EndLoad();
-        Host.Step();
+        var ui = Level(Mod.story, 33);
         Assert.Equal(new[] { 14, 17, 13 }, Uimanager.lvStory.Take(3));
         Assert.Equal(14, PlayerPrefs.GetInt("_STORY1"));
         ui.OnNext();
@@ -85,9 +83,7 @@ public class LevelFlowTests : Game {
         Assert.True(SoundManager.instance);
 
         PlayerPrefs.SetInt("IS_NEW", 0);
-        ui = LevelScene.Common(Mod.story, 14);
-        Host.EndLoad();
-        Host.Step();
+        ui = Level(Mod.story, 14);
         Assert.DoesNotContain(14, Uimanager.lvStory);
         ui.OnReplay();
         int next = int.Parse(SceneManager.GetActiveScene().name.Substring("StoryLv".Length));
@@ -98,9 +94,7 @@ public class LevelFlowTests : Game {
 
     [Fact]
     public void ReplayInTrollModePicksAnotherTrollLevel() {
-        var ui = LevelScene.Common(Mod.troll, 4);
-        Host.EndLoad();
-        Host.Step();
+        var ui = Level(Mod.troll, 4);
         ui.OnReplay();
         Assert.StartsWith("TrollLv", SceneManager.GetActiveScene().name);
         Assert.NotEqual("TrollLv5", SceneManager.GetActiveScene().name);
@@ -108,9 +102,7 @@ public class LevelFlowTests : Game {
 
     [Fact]
     public void SkipAheadCostsFiveCoinsOrOpensTheShop() {
-        var ui = LevelScene.Common(Mod.domino, 7);
-        Host.EndLoad();
-        Host.Step();
+        var ui = Level(Mod.domino, 7);
         ui.OnNeckLevel();
         Assert.True(ui.shop.activeSelf);
         Assert.Equal("Level7", SceneManager.GetActiveScene().name);
