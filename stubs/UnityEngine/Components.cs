@@ -52,7 +52,6 @@ namespace UnityEngine {
     public class Collision2D {
         public Collision2D(GameObject other) { gameObject = other; }
         public GameObject gameObject { get; }
-        public Transform transform { get { return gameObject.transform; } }
     }
 
     public class Animator : Behaviour {

@@ -39,7 +39,6 @@ namespace UnityEngine {
         internal GameObject go;
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.transform; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public bool CompareTag(string t) { return go.tag == t; }
     }
