@@ -95,9 +95,11 @@ public class LevelFlowTests : Game {
     [Fact]
     public void ReplayInTrollModePicksAnotherTrollLevel() {
         var ui = Level(Mod.troll, 4);
-        ui.OnReplay();
-        Assert.StartsWith("TrollLv", SceneManager.GetActiveScene().name);
-        Assert.NotEqual("TrollLv5", SceneManager.GetActiveScene().name);
+        for (int i = 0; i < 50; i++) {
+            ui.OnReplay();
+            Assert.StartsWith("TrollLv", SceneManager.GetActiveScene().name);
+            Assert.NotEqual("TrollLv4", SceneManager.GetActiveScene().name);
+        }
     }
 
     [Fact]

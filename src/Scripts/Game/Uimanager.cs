@@ -911,7 +911,7 @@ public class Uimanager : MonoBehaviour {
             lvStory.Clear();
           
             for (int i = 0; i < 11; i++) {
-                if (Managerlv.instance.ValueLevel != i) {
+                if (Managerlv.instance.ValueLevel != i + 1) {
                     lvStory.Add(i + 1);
                 }
             }
