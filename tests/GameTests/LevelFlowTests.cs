@@ -5,13 +5,18 @@ using Xunit;
 
 public class LevelFlowTests : Game {
     [Fact]
-    public void StoryIntroOpensTheChoiceAndCountsTheKeysDown() {
+    public void TheChoiceOpensAndTheKeysCountDownOnce() {
         var (ui, _, choices) = Story31();
         Assert.True(ui.isChoose);
         Assert.Equal("+10", TextOf(ui.key.transform.GetChild(2).gameObject));
         Assert.NotNull(GameObject.Find("Dieth(Clone)"));
         Host.Run(4);
         Assert.Equal("+7", TextOf(ui.key.transform.GetChild(2).gameObject));
+
+        Host.Reset();
+        ui = Level(Mod.troll, 4);
+        Host.Run(5.2f);
+        Assert.Equal("+9", TextOf(ui.key.transform.GetChild(2).gameObject));
     }
 
     [Fact]
