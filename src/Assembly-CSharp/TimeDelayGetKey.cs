@@ -11,13 +11,13 @@ public class TimeDelayGetKey : MonoBehaviour
     private TimeSpan timeNow;
     public GameObject gift;
     private DateTime timeNowData;
-    public static int checkMinues=29;
+    public static int checkMinutes=29;
     public GameObject keyPaticall;
     public GameObject adsbtn;
     private bool isNew;
     private int timeSeconds, timeMinutes;
     public bool isGift;
-    private int checkSecons = 59;
+    private int checkSeconds = 59;
     private bool isDelayNotInap;
     
     // Start is called before the first frame update
@@ -53,11 +53,11 @@ public class TimeDelayGetKey : MonoBehaviour
         if (!isGift)
         {
             timeNow = timeNowData - System.DateTime.Now;
-            timeSeconds = (int)timeNow.Seconds;
+            timeSeconds = timeNow.Seconds;
 
-            timeSeconds = checkSecons + timeSeconds;
+            timeSeconds = checkSeconds + timeSeconds;
             timeMinutes = (int)timeNow.TotalMinutes;
-            timeMinutes = checkMinues + timeMinutes;
+            timeMinutes = checkMinutes + timeMinutes;
 
             if ((timeMinutes <=0 && timeSeconds <=0)||timeMinutes < 0)
             {
@@ -71,11 +71,11 @@ public class TimeDelayGetKey : MonoBehaviour
             {
                 if(isDelayNotInap) 
                 {
-                    gift.GetComponent<Text>().text = "Get key after   "+(timeMinutes + " : " + timeSeconds).ToString();
+                    gift.GetComponent<Text>().text = "Get key after   "+timeMinutes + " : " + timeSeconds;
                 }
                 else
                 {
-                    gift.GetComponent<Text>().text =  (timeMinutes + " : " + timeSeconds).ToString();
+                    gift.GetComponent<Text>().text =  timeMinutes + " : " + timeSeconds;
                 }
                 
             }
@@ -89,7 +89,7 @@ public class TimeDelayGetKey : MonoBehaviour
 
     }
 
-    IEnumerator DelayColorl()
+    IEnumerator DelayColor()
     {
         isDelayNotInap = true;
         for(int i=0;i<4;i++)
@@ -132,7 +132,7 @@ public class TimeDelayGetKey : MonoBehaviour
         }
         else
         {
-            StartCoroutine(DelayColorl());
+            StartCoroutine(DelayColor());
         }
        
     }
@@ -155,7 +155,7 @@ public class TimeDelayGetKey : MonoBehaviour
             PlayerPrefs.Save();
         }
         timeNowData = new System.DateTime(PlayerPrefs.GetInt("YEAR"), PlayerPrefs.GetInt("MONTH"), PlayerPrefs.GetInt("DAY"), PlayerPrefs.GetInt("HOUSE"), PlayerPrefs.GetInt("MINUE"), PlayerPrefs.GetInt("SECOND"));
-        checkMinues = PlayerPrefs.GetInt("TIMEADS");
+        checkMinutes = PlayerPrefs.GetInt("TIMEADS");
     }
     private void ResetTime()
     {
@@ -169,14 +169,14 @@ public class TimeDelayGetKey : MonoBehaviour
         PlayerPrefs.Save();
 
         timeNowData = new System.DateTime(PlayerPrefs.GetInt("YEAR"), PlayerPrefs.GetInt("MONTH"), PlayerPrefs.GetInt("DAY"), PlayerPrefs.GetInt("HOUSE"), PlayerPrefs.GetInt("MINUE"), PlayerPrefs.GetInt("SECOND"));
-        checkMinues = PlayerPrefs.GetInt("TIMEADS");
+        checkMinutes = PlayerPrefs.GetInt("TIMEADS");
         
 
     }
 
     public void GetTime()
     {
-        checkMinues =checkMinues -6;
+        checkMinutes =checkMinutes -6;
         
         PlayerPrefs.SetInt("TIMEADS", PlayerPrefs.GetInt("TIMEADS") - 6);
         

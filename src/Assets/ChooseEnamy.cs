@@ -22,9 +22,9 @@ public class ChooseEnamy : MonoBehaviour
     public void Gradien()
     {
         GetComponent<Animator>().enabled = false;
-        var B = transform.GetChild(0).transform.GetChild(1).GetComponent<Image>().color;
-        B.a = 0.03f;
-        transform.GetChild(0).transform.GetChild(1).GetComponent<Image>().color = B;
+        var color = transform.GetChild(0).GetChild(1).GetComponent<Image>().color;
+        color.a = 0.03f;
+        transform.GetChild(0).GetChild(1).GetComponent<Image>().color = color;
     }
     private void OnMouseDown()
     {
@@ -45,15 +45,15 @@ public class ChooseEnamy : MonoBehaviour
                     Uimanager.instance.playBtn.transform.GetChild(2).gameObject.SetActive(true);
                    
      
-                    var newlv = GameObject.Find("Dieth(Clone)");
-                    if (newlv)
+                    var dieth = GameObject.Find("Dieth(Clone)");
+                    if (dieth)
                     {
-                        newlv.SetActive(false);
+                        dieth.SetActive(false);
                     }
-                    var QOneW = GameObject.Find("HowPlay");
-                    if (QOneW)
+                    var howPlay = GameObject.Find("HowPlay");
+                    if (howPlay)
                     {
-                        QOneW.SetActive(false);
+                        howPlay.SetActive(false);
                     }
                 }
                 else
@@ -69,20 +69,20 @@ public class ChooseEnamy : MonoBehaviour
                     Uimanager.instance.playBtn.transform.GetChild(2).gameObject.SetActive(true);
 
 
-                    var newlv = GameObject.Find("Dieth(Clone)");
-                    if (newlv)
+                    var dieth = GameObject.Find("Dieth(Clone)");
+                    if (dieth)
                     {
-                        newlv.SetActive(false);
+                        dieth.SetActive(false);
                     }
-                    var QOneW = GameObject.Find("HowPlay");
-                    if (QOneW)
+                    var howPlay = GameObject.Find("HowPlay");
+                    if (howPlay)
                     {
-                        QOneW.SetActive(false);
+                        howPlay.SetActive(false);
                     }
-                    var QOneW1 = GameObject.Find("dm");
-                    if (QOneW1)
+                    var dm = GameObject.Find("dm");
+                    if (dm)
                     {
-                        QOneW1.SetActive(false);
+                        dm.SetActive(false);
                     }
                 }
                 else
@@ -95,23 +95,23 @@ public class ChooseEnamy : MonoBehaviour
     }
     IEnumerator DelayEff()
     {
-        var con = transform.GetChild(0).transform.GetChild(0).GetChild(1).gameObject;
-        var con1 = transform.GetChild(0).transform.GetChild(0).GetChild(2).gameObject;
+        var effect = transform.GetChild(0).GetChild(0).GetChild(1).gameObject;
+        var effect1 = transform.GetChild(0).GetChild(0).GetChild(2).gameObject;
         SoundManager.instance.UIClick.Play();
         for (int i = 0; i < 20; i++)
         {
             if (i == 0)
             {
-                con.SetActive(true);
-                con.transform.localScale = new Vector3(5, 5, 5);
+                effect.SetActive(true);
+                effect.transform.localScale = new Vector3(5, 5, 5);
             }
             else
             {
-                con.transform.localScale -= new Vector3(0.25f, 0.25f, 0.25f);
+                effect.transform.localScale -= new Vector3(0.25f, 0.25f, 0.25f);
             }
             if (i == 19)
             {
-                con.SetActive(false);
+                effect.SetActive(false);
             }
 
             yield return new WaitForSeconds(0.01f);
@@ -123,9 +123,9 @@ public class ChooseEnamy : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (taget.gameObject.GetComponent<Playerlv3>())
+        if (taget.GetComponent<Playerlv3>())
         {
-            transform.position = new Vector3(taget.gameObject.GetComponent<Playerlv3>().amin.transform.position.x, taget.gameObject.GetComponent<Playerlv3>().amin.transform.position.y,
+            transform.position = new Vector3(taget.GetComponent<Playerlv3>().amin.transform.position.x, taget.GetComponent<Playerlv3>().amin.transform.position.y,
                 taget.GetChild(0).position.z - 2);
         }
         else

@@ -28,6 +28,6 @@ public class Messenger : MonoBehaviour
         {
             Story2.instance.OnEndScript();
         }    
-      gameObject.transform.GetChild(0).GetComponent<AudioSource>().Play();
+      transform.GetChild(0).GetComponent<AudioSource>().Play();
     }
 }

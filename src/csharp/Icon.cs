@@ -39,7 +39,7 @@ public class Icon : MonoBehaviour
     public void Loadicon(string icName)
     {
         StartCoroutine(DelayZoom());
-        for (int a = 0; a < transform.GetChild(0).transform.childCount; a++)
+        for (int a = 0; a < transform.GetChild(0).childCount; a++)
         {
             if (transform.GetChild(0).GetChild(a).gameObject.name == icName)
             {

@@ -14,7 +14,7 @@ public class FPS : MonoBehaviour
         float fps = 1.0f / deltaTime;
         fps = Mathf.Round(fps);
 
-        SHOW.text = "" + fps.ToString();
+        SHOW.text = fps.ToString();
     }
     public void ReLoadPlay()
     {

@@ -29,7 +29,7 @@ public class Uimanager : MonoBehaviour {
     /// </summary>
     public static  int combo = 0;
     public static List<int> lvStory = new List<int>();
-    public static List<int> levesave = new List<int>();
+    public static List<int> levelSave = new List<int>();
 
     public static List<int> levelToPlay = new List<int>();
     public int maxcombo;
@@ -51,8 +51,8 @@ public class Uimanager : MonoBehaviour {
     /// phân biệt trường hợp người chơi đang ở lv mới ?
     /// </summary>
     public bool isNew = false;
-    private string isnew;
-    private string Data = string.Empty;
+    private string isNewKey;
+    private string dataKey = string.Empty;
     private int maxLv;
 
     public GameObject btnAds;
@@ -60,7 +60,7 @@ public class Uimanager : MonoBehaviour {
     public GameObject btnAdsNeck;
     public GameObject btnAdsWatch;
     public GameObject panelAds;
-    private GameObject makeDeth;
+    private GameObject diethClone;
     public GameObject dieth;
     public bool isStopDiethEffct=false;
     public GameObject bntFall;
@@ -95,11 +95,11 @@ public class Uimanager : MonoBehaviour {
         switch (Managerlv.instance.AdModStyle ) {
             case Mod.story:
                 maxLv = 60;
-                isnew = "IS_NEW";
-                isNew = PlayerPrefs.GetInt(isnew) == 1 ? true : false;
+                isNewKey = "IS_NEW";
+                isNew = PlayerPrefs.GetInt(isNewKey) == 1;
                 keyMod = "_STORY";
                
-                Data = "DATA";
+                dataKey = "DATA";
 
                 showStoryInfo.SetActive(true);
                 isChoose = false;
@@ -118,9 +118,9 @@ public class Uimanager : MonoBehaviour {
                 break;
             case Mod.domino:
                 maxLv = 40;
-                isnew = "IS_NEW_DM";
-                isNew = PlayerPrefs.GetInt(isnew) == 1 ? true : false;
-                Data = "DATADOMINO";
+                isNewKey = "IS_NEW_DM";
+                isNew = PlayerPrefs.GetInt(isNewKey) == 1;
+                dataKey = "DATADOMINO";
                 keyMod = "_DOMINO";
                 OnOnCompleteStartStory();
                 PlayerPrefs.SetInt("Domino_mod_played", PlayerPrefs.GetInt("Domino_mod_played") + 1);
@@ -139,12 +139,12 @@ public class Uimanager : MonoBehaviour {
                 if (LoadAPIID.instance) {
                     if (LoadAPIID.instance.isChangeLv) {
                         if (Managerlv.instance.ValueLevel == 46) {
-                            PlayerPrefs.SetInt(isnew, 0);
+                            PlayerPrefs.SetInt(isNewKey, 0);
                             PlayerPrefs.Save();
                         }
                     } else {
                         if (Managerlv.instance.ValueLevel == 19) {
-                            PlayerPrefs.SetInt(isnew, 0); PlayerPrefs.Save();
+                            PlayerPrefs.SetInt(isNewKey, 0); PlayerPrefs.Save();
                         }
                     }
                 }
@@ -272,16 +272,16 @@ public class Uimanager : MonoBehaviour {
    private void AddLevelAgain() {
        
         for (int i = 0; i < maxLv; i++) {
-            bool a = false;
+            bool isSaved = false;
             for (int j = 0; j < maxLv; j++) {
                 
                 if (PlayerPrefs.GetInt(keyMod + j.ToString()) == i + 1) {
-                    a = true;
+                    isSaved = true;
                     break;
                 }
             }
 
-            if (a) {
+            if (isSaved) {
                
                 lvStory.Add(i+ 1);
             }
@@ -347,8 +347,6 @@ public class Uimanager : MonoBehaviour {
     }
 
 
-    void sStart() {
-    }
     /// <summary>
     /// Kiểm tra tich hay ko
     /// </summary>
@@ -357,17 +355,17 @@ public class Uimanager : MonoBehaviour {
         for (int i = 0; i < lisUiChoose.Count; i++) {
             if (lisUiChoose[i] != null) {
                 if (lisUiChoose[i] == selected) {
-                    lisUiChoose[i].transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(true);
+                    lisUiChoose[i].transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
                     instance.chosedObject = lisUiChoose[i].GetComponent<ChooseEnamy>().taget.gameObject;
 
                 } else {
-                    lisUiChoose[i].transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(false);
+                    lisUiChoose[i].transform.GetChild(0).GetChild(1).gameObject.SetActive(false);
                 }
             }
         }
     }
 
-    IEnumerator DelayEffctDelay() {
+    IEnumerator ChoiceEffect() {
             Debug.Log("xxxx"+isChoose);
             Debug.Log(isNew);
         if (isNew) {
@@ -378,18 +376,18 @@ public class Uimanager : MonoBehaviour {
                         if (Managerlv.instance.ValueLevel == 33) {
                             howPlay.SetActive(true);
 
-                            GameObject ccc = GameObject.Find("HowPlay");
-                            ccc.GetComponent<Animator>().enabled = true;
-                            Destroy(ccc, 6f);
+                            GameObject howPlayObject = GameObject.Find("HowPlay");
+                            howPlayObject.GetComponent<Animator>().enabled = true;
+                            Destroy(howPlayObject, 6f);
                         }
                     }
                     else {
                         if (Managerlv.instance.ValueLevel == 17) {
                             howPlay.SetActive(true);
 
-                            GameObject ccc = GameObject.Find("HowPlay");
-                            ccc.GetComponent<Animator>().enabled = true;
-                            Destroy(ccc, 6f);
+                            GameObject howPlayObject = GameObject.Find("HowPlay");
+                            howPlayObject.GetComponent<Animator>().enabled = true;
+                            Destroy(howPlayObject, 6f);
                         }
                     }
                 }
@@ -400,16 +398,16 @@ public class Uimanager : MonoBehaviour {
                     Debug.Log("hjhgjgh");
                     howPlay.SetActive(true);
                     howPlay.transform.GetChild(0).GetComponent<Text>().text = "Who will die first if drop the ball down ? \n Tap to choose ";
-                    GameObject ccc = GameObject.Find("HowPlay");
-                    ccc.GetComponent<Animator>().enabled = true;
-                    Destroy(ccc, 8f);
-                    GameObject ccxx = GameObject.Find("dm");
+                    GameObject howPlayObject = GameObject.Find("HowPlay");
+                    howPlayObject.GetComponent<Animator>().enabled = true;
+                    Destroy(howPlayObject, 8f);
+                    GameObject dm = GameObject.Find("dm");
                     
                     yield return new WaitForSeconds(3f);
-                    ccxx.GetComponent<Animator>().enabled = true;
+                    dm.GetComponent<Animator>().enabled = true;
                 }
                 if (Managerlv.instance.ValueLevel == 29) {
-                    PlayerPrefs.SetInt(isnew, 0);
+                    PlayerPrefs.SetInt(isNewKey, 0);
                     PlayerPrefs.Save();
                 }
 
@@ -425,16 +423,16 @@ public class Uimanager : MonoBehaviour {
 
             yield return new WaitForSeconds(0.5f);
         
-        List<GameObject> uich = new List<GameObject>();
+        List<GameObject> choices = new List<GameObject>();
         if (isChoose) {
             SoundManager.instance.play.Play(); showStoryInfo.SetActive(false);
 
             for (int i = 0; i < lisUiChoose.Count; i++) {
                 if (lisUiChoose[i] != null) {
-                    uich.Add(lisUiChoose[i].gameObject);
+                    choices.Add(lisUiChoose[i]);
                 }
             }
-                makeDeth = Instantiate(dieth) as GameObject;
+                diethClone = Instantiate(dieth);
 
             int count = 2;
             if (Managerlv.instance.AdModStyle == Mod.domino ) {
@@ -446,15 +444,15 @@ public class Uimanager : MonoBehaviour {
 
 
             for (int x = 0; x < count; x++) {
-                for (int j = 0; j < uich.Count; j++) {
+                for (int j = 0; j < choices.Count; j++) {
 
-                    for (int i = 0; i < uich.Count; i++) {
+                    for (int i = 0; i < choices.Count; i++) {
                         if (i == j) {
-                            if (makeDeth) {
-                                makeDeth.GetComponent<Dieth>().taget = uich[i].transform;
+                            if (diethClone) {
+                                diethClone.GetComponent<Dieth>().taget = choices[i].transform;
                             }
                         } else {
-                            uich[i].transform.GetChild(0).GetChild(0).GetChild(0).gameObject.SetActive(false);
+                            choices[i].transform.GetChild(0).GetChild(0).GetChild(0).gameObject.SetActive(false);
                         }
                     }
 
@@ -467,9 +465,9 @@ public class Uimanager : MonoBehaviour {
                         {
                            if(Managerlv.instance.ValueLevel == 33)
                             {
-                                if (makeDeth)
+                                if (diethClone)
                                 {
-                                    makeDeth.transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
+                                    diethClone.transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
                                 
                                 }
                             }
@@ -481,9 +479,9 @@ public class Uimanager : MonoBehaviour {
                         if(x == 0)
                         {
                             howPlay.SetActive(true);
-                            if (makeDeth)
+                            if (diethClone)
                             {
-                                makeDeth.transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
+                                diethClone.transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
                             }
                         }
                         else
@@ -495,21 +493,21 @@ public class Uimanager : MonoBehaviour {
 
                     if (!isNew) {
                         if (x == 0) {
-                            if (makeDeth)
+                            if (diethClone)
                             {
-                                makeDeth.transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
+                                diethClone.transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
                             }
                         }
                     }
                 }
             }
-            for (int i = 0; i < uich.Count; i++) {
-                uich[i].transform.GetChild(0).GetChild(0).GetChild(0).gameObject.SetActive(false);
+            for (int i = 0; i < choices.Count; i++) {
+                choices[i].transform.GetChild(0).GetChild(0).GetChild(0).gameObject.SetActive(false);
             }
             yield return new WaitForSeconds(1f);
-            if (makeDeth)
+            if (diethClone)
             {
-                makeDeth.SetActive(false);
+                diethClone.SetActive(false);
             }
         }
 
@@ -533,9 +531,9 @@ public class Uimanager : MonoBehaviour {
             SoundManager.instance.UIClick1.Play();
             exitDelay = true;
             key.transform.GetChild(3).gameObject.SetActive(false);
-            GameObject xxx= GameObject.Find("Dieth(Clone)");
-            if (xxx) {
-                Destroy(xxx);
+            GameObject shownDieth = GameObject.Find("Dieth(Clone)");
+            if (shownDieth) {
+                Destroy(shownDieth);
             }
         } else {
             notSeleted.SetActive(true);
@@ -559,7 +557,7 @@ public class Uimanager : MonoBehaviour {
             AdmodADS.instance.Hidebaner();
         }
         if (isNew) {
-            PlayerPrefs.SetInt(isnew, 0);
+            PlayerPrefs.SetInt(isNewKey, 0);
             PlayerPrefs.Save();
         }
         if (LoadAPIID.instance) {
@@ -642,10 +640,10 @@ public class Uimanager : MonoBehaviour {
             panelResult.transform.GetChild(2).gameObject.SetActive(true);
             heart.SetActive(false);
             if (isTrue) {
-                panelResult.transform.GetChild(2).transform.GetChild(0).GetComponent<Text>().text = "Perfect !";
+                panelResult.transform.GetChild(2).GetChild(0).GetComponent<Text>().text = "Perfect !";
 
             } else {
-                panelResult.transform.GetChild(2).transform.GetChild(0).GetComponent<Text>().text = "Failed !";
+                panelResult.transform.GetChild(2).GetChild(0).GetComponent<Text>().text = "Failed !";
             }
 
         } else {
@@ -655,10 +653,10 @@ public class Uimanager : MonoBehaviour {
 
                 txtMaxCombo.text = "Best combo: " + PlayerPrefs.GetInt("MAX_COMBO"+keyMod).ToString();
                  
-                GameObject txtComBo = panelResult.transform.GetChild(0).transform.GetChild(1).gameObject;
+                GameObject txtComBo = panelResult.transform.GetChild(0).GetChild(1).gameObject;
                 panelResult.transform.GetChild(0).gameObject.SetActive(true);
                 panelResult.transform.GetChild(1).gameObject.SetActive(false);
-                txtComBo.GetComponent<Text>().text = "X " + 0.ToString();
+                txtComBo.GetComponent<Text>().text = "X 0";
                 if (combo <= 5) {
                     for (int i = 1; i <= combo; i++) {
                         SoundManager.instance.OnCombo();
@@ -676,8 +674,8 @@ public class Uimanager : MonoBehaviour {
 
                 } else {
 
-                    float dem = combo / 5;
-                    float demShow = dem;
+                    float step = combo / 5;
+                    float shownCombo = step;
                     for (int i = 1; i <= 5; i++) {
                         SoundManager.instance.OnCombo();
                         yield return new WaitForSeconds(0.02f);
@@ -688,8 +686,8 @@ public class Uimanager : MonoBehaviour {
                             else
                                 txtComBo.transform.localScale -= new Vector3(0.1f, 0.1f, 0.1f);
                         }
-                        demShow += dem;
-                        txtComBo.GetComponent<Text>().text = "X " + ((int)demShow).ToString();
+                        shownCombo += step;
+                        txtComBo.GetComponent<Text>().text = "X " + ((int)shownCombo).ToString();
                     }
 
                 }
@@ -775,7 +773,7 @@ public class Uimanager : MonoBehaviour {
     }
 
     IEnumerator AddKeyEff(int countKey) {
-        key.gameObject.GetComponent<Animator>().enabled = true;
+        key.GetComponent<Animator>().enabled = true;
 
         yield return new WaitForSeconds(1f);
         for (int i = 0; i < countKey; i++) {
@@ -787,7 +785,7 @@ public class Uimanager : MonoBehaviour {
         }
         
         yield return new WaitForSeconds(1f);
-        key.gameObject.SetActive(false);
+        key.SetActive(false);
 
 
     }
@@ -822,33 +820,33 @@ public class Uimanager : MonoBehaviour {
         }
 
         if (value >= 0) {
-            key.gameObject.GetComponent<Animator>().enabled = true;
+            key.GetComponent<Animator>().enabled = true;
             yield return new WaitForSeconds(1.5f);
         } else {
             key.gameObject.AddComponent<Rigidbody2D>();
         }
-        txtCoins.gameObject.transform.GetChild(1).gameObject.SetActive(true);
-        txtCoins.gameObject.transform.GetChild(1).GetComponent<Text>().text = (value >= 0 ? "+" : string.Empty) + value;
-        txtCoins.gameObject.transform.GetChild(1).GetComponent<Text>().color = value >= 0 ? Color.green : Color.red;
+        txtCoins.transform.GetChild(1).gameObject.SetActive(true);
+        txtCoins.transform.GetChild(1).GetComponent<Text>().text = (value >= 0 ? "+" : string.Empty) + value;
+        txtCoins.transform.GetChild(1).GetComponent<Text>().color = value >= 0 ? Color.green : Color.red;
 
         for (int i = 0; i < 20; i++) {
             yield return new WaitForSeconds(0.005f);
             if (i < 10)
-                txtCoins.gameObject.transform.GetChild(2).gameObject.transform.localScale -= new Vector3(0.03f, 0.03f, 0.03f);
+                txtCoins.transform.GetChild(2).localScale -= new Vector3(0.03f, 0.03f, 0.03f);
             else
-                txtCoins.gameObject.transform.GetChild(2).gameObject.transform.localScale += new Vector3(0.03f, 0.03f, 0.03f);
+                txtCoins.transform.GetChild(2).localScale += new Vector3(0.03f, 0.03f, 0.03f);
         }
         txtCoins.transform.GetChild(2).GetComponent<Text>().text = PlayerPrefs.GetInt("COIN").ToString();
         for (int i = 0; i < 40; i++) {
             yield return new WaitForSeconds(0.02f);
-            txtCoins.gameObject.transform.GetChild(1).transform.Translate(0.02f, 0, 0);
+            txtCoins.transform.GetChild(1).Translate(0.02f, 0, 0);
         }
         yield return new WaitForSeconds(0.2f);
-        txtCoins.gameObject.transform.GetChild(1).gameObject.SetActive(false);
+        txtCoins.transform.GetChild(1).gameObject.SetActive(false);
     }
     public void OnOnCompleteStartStory() {
         isChoose = true;
-        StartCoroutine(DelayEffctDelay());
+        StartCoroutine(ChoiceEffect());
         StartCoroutine(OnCompleteStart());
     }
 
@@ -857,7 +855,7 @@ public class Uimanager : MonoBehaviour {
         keyACount = 10;
         key.SetActive(true);
         key.transform.GetChild(2).GetComponent<Text>().text = "+"+keyACount.ToString();
-        float timedata = Time.timeScale;
+        float savedTimeScale = Time.timeScale;
         Time.timeScale = 1;
         if (Managerlv.instance.AdModStyle == Mod.story) {
             yield return new WaitForSeconds(2.5f);
@@ -885,7 +883,7 @@ public class Uimanager : MonoBehaviour {
          
 
         }
-        Time.timeScale = timedata;
+        Time.timeScale = savedTimeScale;
     }
 
     public void OnReplay() {
@@ -893,20 +891,20 @@ public class Uimanager : MonoBehaviour {
             AdmodADS.instance.Hidebaner();
         }
         PlayerPrefs.SetInt("HEART", 2);
-        int ltoay = 0;
+        int nextLevel = 0;
         if (Managerlv.instance.AdModStyle == Mod.story) {
 
             if (isNew) {
-                ltoay = lvStory[0];
+                nextLevel = lvStory[0];
 
             } else {
                 if (lvStory.Count == 0)
                 {
                     AddLevelAgain();
                 }
-                ltoay = lvStory[Random.Range(0, lvStory.Count)];
+                nextLevel = lvStory[Random.Range(0, lvStory.Count)];
             }
-            SceneManager.LoadScene("StoryLv" + ltoay.ToString());
+            SceneManager.LoadScene("StoryLv" + nextLevel.ToString());
         } else if (Managerlv.instance.AdModStyle == Mod.troll) {
             lvStory.Clear();
           
@@ -916,25 +914,25 @@ public class Uimanager : MonoBehaviour {
                 }
             }
             if (isNew) {
-                ltoay = lvStory[0];
+                nextLevel = lvStory[0];
             } else {
-                ltoay = lvStory[Random.Range(0, lvStory.Count)];
+                nextLevel = lvStory[Random.Range(0, lvStory.Count)];
             }
             
-            SceneManager.LoadScene("TrollLv" + ltoay.ToString());
+            SceneManager.LoadScene("TrollLv" + nextLevel.ToString());
         } else if (Managerlv.instance.AdModStyle == Mod.domino) {
             if (isNew) {
-                ltoay = lvStory[0];
+                nextLevel = lvStory[0];
 
             } else {
                 if (lvStory.Count == 0)
                 {
                     AddLevelAgain();
                 }
-                ltoay = lvStory[Random.Range(0, lvStory.Count)];
+                nextLevel = lvStory[Random.Range(0, lvStory.Count)];
             }
        
-            SceneManager.LoadScene("Level" + ltoay.ToString());
+            SceneManager.LoadScene("Level" + nextLevel.ToString());
         }
 
 
@@ -957,41 +955,41 @@ public class Uimanager : MonoBehaviour {
         if (AdmodADS.instance) {
             AdmodADS.instance.Hidebaner();
         }
-        int ltoay = 0;
+        int nextLevel = 0;
         if (Managerlv.instance.AdModStyle == Mod.story) {
             if (isNew) {
-                ltoay = lvStory[0];
+                nextLevel = lvStory[0];
             }
             else {
                 if (lvStory.Count != 0)
                 {
-                    ltoay = lvStory[Random.Range(0, lvStory.Count)];
+                    nextLevel = lvStory[Random.Range(0, lvStory.Count)];
                 }
                 else
                 {
                     AddLevelAgain();
-                    ltoay = lvStory[Random.Range(0, lvStory.Count)];
+                    nextLevel = lvStory[Random.Range(0, lvStory.Count)];
                 }
             }
-            SceneManager.LoadScene("StoryLv" + ltoay.ToString());
+            SceneManager.LoadScene("StoryLv" + nextLevel.ToString());
         } else if (Managerlv.instance.AdModStyle == Mod.troll) {
             
         } else if (Managerlv.instance.AdModStyle == Mod.domino) {
             if (isNew) {
-                ltoay = lvStory[0];
+                nextLevel = lvStory[0];
 
             } else {
                 if (lvStory.Count != 0)
                 {
-                    ltoay = lvStory[Random.Range(0, lvStory.Count)];
+                    nextLevel = lvStory[Random.Range(0, lvStory.Count)];
                 }
                 else
                 {
                     AddLevelAgain();
-                    ltoay = lvStory[Random.Range(0, lvStory.Count)];
+                    nextLevel = lvStory[Random.Range(0, lvStory.Count)];
                 }
             }
-            SceneManager.LoadScene("Level" + ltoay.ToString());
+            SceneManager.LoadScene("Level" + nextLevel.ToString());
         }
     }
     public void OnNextADS() { }
