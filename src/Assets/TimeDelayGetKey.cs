@@ -89,7 +89,7 @@ public class TimeDelayGetKey : MonoBehaviour
 
     }
 
-    IEnumerator DelayColor()
+    IEnumerator DelayColorl()
     {
         isDelayNotInap = true;
         for(int i=0;i<4;i++)
@@ -132,7 +132,7 @@ public class TimeDelayGetKey : MonoBehaviour
         }
         else
         {
-            StartCoroutine(DelayColor());
+            StartCoroutine(DelayColorl());
         }
        
     }

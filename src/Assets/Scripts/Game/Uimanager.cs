@@ -347,6 +347,8 @@ public class Uimanager : MonoBehaviour {
     }
 
 
+    void sStart() {
+    }
     /// <summary>
     /// Kiểm tra tich hay ko
     /// </summary>
@@ -365,7 +367,7 @@ public class Uimanager : MonoBehaviour {
         }
     }
 
-    IEnumerator ChoiceEffect() {
+    IEnumerator DelayEffctDelay() {
             Debug.Log("xxxx"+isChoose);
             Debug.Log(isNew);
         if (isNew) {
@@ -846,7 +848,7 @@ public class Uimanager : MonoBehaviour {
     }
     public void OnOnCompleteStartStory() {
         isChoose = true;
-        StartCoroutine(ChoiceEffect());
+        StartCoroutine(DelayEffctDelay());
         StartCoroutine(OnCompleteStart());
     }
 
