@@ -22,7 +22,7 @@ public class PlayerIdie : MonoBehaviour
     {
         moveOnScript2 = true;
         amin.SetTrigger("run");
-        amin.gameObject.transform.Rotate(new Vector3(0, -90, 0));
+        amin.transform.Rotate(new Vector3(0, -90, 0));
     }
     private void FixedUpdate()
     {
@@ -31,7 +31,7 @@ public class PlayerIdie : MonoBehaviour
             GetComponent<Rigidbody2D>().velocity = new Vector2(6, GetComponent<Rigidbody2D>().velocity.y);
             if (transform.position.x >= 0)
             {
-                amin.gameObject.transform.Rotate(new Vector3(0, 90, 0));
+                amin.transform.Rotate(new Vector3(0, 90, 0));
                 amin.SetTrigger("idie");
                 GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
                 moveOnScript2 = false;

@@ -135,7 +135,7 @@ public class PlayerShoot : MonoBehaviour
         if (moveGun)
         {
             gun.transform.Translate(new Vector2(0, 0.7f) * Time.deltaTime);
-            if (gun.transform.position.y > postBullet.transform.position.y - 0.2f)
+            if (gun.transform.position.y > postBullet.position.y - 0.2f)
             {
                 moveGun = false;
             }

@@ -32,7 +32,7 @@ public class SetPosition : MonoBehaviour
     }
     public void OnDie()
     {
-        transform.GetChild(0).GetChild(0).gameObject.GetComponent<SkinnedMeshRenderer>().material = mtDie;
+        transform.GetChild(0).GetChild(0).GetComponent<SkinnedMeshRenderer>().material = mtDie;
         blood.SetActive(true);
         if (Uimanager.instance.dieObject == null)
         {

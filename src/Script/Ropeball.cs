@@ -15,7 +15,7 @@ public class Ropeball : MonoBehaviour
        if(count==0)
         {
             count = 1;
-            transform.GetChild(0).gameObject.transform.SetParent(null);
+            transform.GetChild(0).SetParent(null);
             GetComponent<DistanceJoint2D>().enabled = false;
         }
     }

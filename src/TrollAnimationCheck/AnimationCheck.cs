@@ -22,10 +22,10 @@ public class AnimationCheck : MonoBehaviour
     void AnimationDelay()
     {
         transform.Rotate(0,90,0);
-        Vector3 P = transform.position;
-        transform.root.gameObject.transform.position = new Vector3(P.x, transform.root.gameObject.transform.position.y, P.z);
-        Vector3 Bl = transform.root.gameObject.transform.position;
-        transform.position = new Vector3(Bl.x, transform.position.y, Bl.z);  
+        Vector3 position = transform.position;
+        transform.root.position = new Vector3(position.x, transform.root.position.y, position.z);
+        Vector3 rootPosition = transform.root.position;
+        transform.position = new Vector3(rootPosition.x, transform.position.y, rootPosition.z);  
         Balance.instance.gameObject.AddComponent<Rigidbody2D>();
     }
 

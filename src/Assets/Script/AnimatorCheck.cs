@@ -28,11 +28,11 @@ public class AnimatorCheck : MonoBehaviour
     }
     void OnFall()
     {
-         var rn =transform.position;
-        transform.root.gameObject.transform.position = new Vector3(rn.x, transform.root.gameObject.transform.position.y, rn.z);
-         var rns = transform.root.gameObject.transform.position;
-         transform.position = new Vector3(rns.x, transform.position.y, rns.z);
+         var position =transform.position;
+        transform.root.position = new Vector3(position.x, transform.root.position.y, position.z);
+         var rootPosition = transform.root.position;
+         transform.position = new Vector3(rootPosition.x, transform.position.y, rootPosition.z);
         transform.root.gameObject.AddComponent<Rigidbody2D>();
-        transform.root.gameObject.GetComponent<PlayerNogun>().gun.AddComponent<Rigidbody2D>();
+        transform.root.GetComponent<PlayerNogun>().gun.AddComponent<Rigidbody2D>();
     }
 }

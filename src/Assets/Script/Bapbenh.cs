@@ -15,6 +15,6 @@ public class Bapbenh : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        obMove.transform.position = tagetMove.transform.position;
+        obMove.transform.position = tagetMove.position;
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class BollCheckOnMain : MonoBehaviour
 {
     public GameObject playerr;
-    bool chek=true;
+    bool check=true;
     void Start()
     {
         
@@ -11,12 +11,12 @@ public class BollCheckOnMain : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D collision)
     {
-        if (chek)
+        if (check)
         {
             playerr.transform.Rotate(0, -90, 0);
             playerr.GetComponent<Animator>().SetTrigger("run");
             Destroy(playerr, 3);
-            chek = false;
+            check = false;
         }
     }
 }

@@ -5,7 +5,7 @@ public class Boxing : MonoBehaviour
    public GameObject chot,chan;
    public Vector2 force;
     int sound;
-    bool DAY = true;
+    bool canPush = true;
     bool call = true;
     void Start()
     {
@@ -44,7 +44,7 @@ public class Boxing : MonoBehaviour
         }
         else
         {
-            if (collision.GetComponent<Rigidbody2D>() && DAY == true)
+            if (collision.GetComponent<Rigidbody2D>() && canPush == true)
             {
                 Invoke("End", 1);
                 collision.GetComponent<Rigidbody2D>().velocity = force * 50;
@@ -58,7 +58,7 @@ public class Boxing : MonoBehaviour
     }
     void End()
     {
-        DAY = false;
+        canPush = false;
     }
     void Update()
     {

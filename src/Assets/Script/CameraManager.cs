@@ -7,7 +7,7 @@ public class CameraManager : MonoBehaviour
     Transform camPos; 
    //View Các Hiệu ứng Camera Xung ( chấn động )
     public static CameraManager instance;
-    bool istruew = true;
+    bool canVibrate = true;
     private void Awake()
     {
         instance = this;
@@ -25,22 +25,22 @@ public class CameraManager : MonoBehaviour
     }
     public IEnumerator      Vibrate()
     {
-        if (istruew)
+        if (canVibrate)
         {
-            istruew = false;
+            canVibrate = false;
             GetComponent<Animator>().enabled = false;
-           Vector2 poss = camPos.position;
+           Vector2 startPosition = camPos.position;
             for (int i = 0; i < 5; i++)
             {
               
                 yield return new WaitForSeconds(0.025f);
                 transform.Translate(Random.Range(-0.5f, 0.5f), Random.Range(-0.5f, 0.5f), 0);
                 yield return new WaitForSeconds(0.025f);
-                camPos.position = new Vector3(poss.x, poss.y, camPos.position.z);
+                camPos.position = new Vector3(startPosition.x, startPosition.y, camPos.position.z);
             }
-            camPos.position = new Vector3(poss.x, poss.y, camPos.position.z);
+            camPos.position = new Vector3(startPosition.x, startPosition.y, camPos.position.z);
             yield return new WaitForSeconds(1);
-            istruew = true;
+            canVibrate = true;
         }
        
     }
@@ -50,7 +50,7 @@ public class CameraManager : MonoBehaviour
         float camSize = (float)Screen.width / Screen.height;
         if (camSize <= 1.5f )
         {
-            if ((int)Managerlv.instance.AdModStyle == 0)
+            if (Managerlv.instance.AdModStyle == Mod.story)
             {
                 if (Managerlv.instance.ValueLevel == 26 || Managerlv.instance.ValueLevel == 20 || Managerlv.instance.ValueLevel == 19 || Managerlv.instance.ValueLevel == 4 || Managerlv.instance.ValueLevel == 5 || Managerlv.instance.ValueLevel == 16 || Managerlv.instance.ValueLevel == 18 || Managerlv.instance.ValueLevel == 21 || Managerlv.instance.ValueLevel == 23)
                 {
@@ -97,16 +97,16 @@ public class CameraManager : MonoBehaviour
     {
         Debug.Log("xxxxs");
         GetComponent<Animator>().enabled = false;
-        Vector2 poss = camPos.position;
+        Vector2 startPosition = camPos.position;
         for (int i = 0; i < 5; i++)
         {
             yield return new WaitForSeconds(0.02f);
             transform.Translate(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f), 0);
 
             yield return new WaitForSeconds(0.02f);
-            camPos.position = new Vector3(poss.x, poss.y, camPos.position.z);
+            camPos.position = new Vector3(startPosition.x, startPosition.y, camPos.position.z);
         }
-        camPos.position = new Vector3(poss.x, poss.y, camPos.position.z);
+        camPos.position = new Vector3(startPosition.x, startPosition.y, camPos.position.z);
        
     }
 }

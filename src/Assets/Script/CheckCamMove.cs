@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CheckCamMove : MonoBehaviour
 {
-    bool chek = true;
+    bool check = true;
     void Start()
     {
         
@@ -15,10 +15,10 @@ public class CheckCamMove : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D collision)
     {
-        if (chek)
+        if (check)
         { 
             CamMoveMain.instance.taget = this.transform.GetChild(0);
-            chek = false;
+            check = false;
         } 
     }
 

@@ -25,7 +25,7 @@ public class Enamy : MonoBehaviour
     }
     public void OnDie( )
     {
-        transform.GetChild(0).GetChild(0).gameObject.GetComponent<SkinnedMeshRenderer>().material = mtDie;
+        transform.GetChild(0).GetChild(0).GetComponent<SkinnedMeshRenderer>().material = mtDie;
         SoundManager.instance.die.Play();
         blood.SetActive(true);
         if(Uimanager.instance.dieObject == null && choseUi != null)
@@ -40,7 +40,7 @@ public class Enamy : MonoBehaviour
         transform.GetChild(0).gameObject.SetActive(false);
         transform.GetChild(2).gameObject.SetActive(true);
         transform.GetChild(1).gameObject.AddComponent<Rigidbody2D>();
-        transform.GetChild(2).transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = value;
+        transform.GetChild(2).GetChild(0).GetComponent<Rigidbody2D>().velocity = value;
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {
@@ -57,8 +57,8 @@ public class Enamy : MonoBehaviour
             OnDie();
             amin.SetTrigger("diefly");
             Destroy(collision.gameObject);
-            GameObject bb = GameObject.Find("bapbenh");
-            bb.AddComponent<Rigidbody2D>();
+            GameObject bapbenh = GameObject.Find("bapbenh");
+            bapbenh.AddComponent<Rigidbody2D>();
             GetComponent<CapsuleCollider2D>().enabled = false;
         }
     }
@@ -70,7 +70,7 @@ public class Enamy : MonoBehaviour
             OnDie();
             amin.SetTrigger("die");
             GetComponent<CapsuleCollider2D>().enabled = false;
-            if (!transform.GetChild(1).gameObject.GetComponent<Rigidbody2D>())
+            if (!transform.GetChild(1).GetComponent<Rigidbody2D>())
             {
                 transform.GetChild(1).gameObject.AddComponent<Rigidbody2D>();
             }

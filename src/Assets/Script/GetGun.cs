@@ -31,7 +31,7 @@ void Start()
     {
         if (moveGun)
         {
-            if (gun.transform.position.y <= tagetCheck.transform.position.y-0.2f)
+            if (gun.transform.position.y <= tagetCheck.position.y-0.2f)
             {
                gun.transform.Translate(0, speed * Time.deltaTime,0);
             }
@@ -62,41 +62,41 @@ void Start()
         gun.SetActive(false);
         Instantiate(bullet, postBullet.position, Quaternion.identity);
     }
-    public void OnshootDirection(Vector3 taget, int Replay)
+    public void OnshootDirection(Vector3 taget, int shots)
     {
         tagets = taget;
         GetComponent<Enamy>().amin.SetTrigger("fire");
        
-        var x= Instantiate(bullet, postBullet.position, Quaternion.identity);
-        x.GetComponent<Bullet>().isLine = false;
+        var shot= Instantiate(bullet, postBullet.position, Quaternion.identity);
+        shot.GetComponent<Bullet>().isLine = false;
         Vector2 direction = taget - postBullet.position;
         direction= direction.normalized;
-        x.GetComponent<Bullet>().direction = direction*20;
-        StartCoroutine(GunEffct(direction, Replay));
+        shot.GetComponent<Bullet>().direction = direction*20;
+        StartCoroutine(GunEffct(direction, shots));
     }
-    IEnumerator GunEffct(Vector2 vt, int rope)
+    IEnumerator GunEffct(Vector2 direction, int shots)
     {
-        rope--;
+        shots--;
         for (int i = 0; i < 10; i++)
         {
             if (i < 5)
             {
-                gun.transform.Translate(0, 0, vt.x / 10);
+                gun.transform.Translate(0, 0, direction.x / 10);
             }else
             {
-                gun.transform.Translate(0, 0, -vt.x / 10);
+                gun.transform.Translate(0, 0, -direction.x / 10);
             }          
             yield return new WaitForSeconds(0.01f);
         }
         yield return new WaitForSeconds(1.8f);
-        if (rope >=1)
+        if (shots >=1)
         {
-            OnshootDirection(tagets, rope);
+            OnshootDirection(tagets, shots);
         }
     }
     public void OnThrow()
     {
-        GetComponent<Enamy>().amin.gameObject.GetComponent<EnamyIK>().enabled =false;
+        GetComponent<Enamy>().amin.GetComponent<EnamyIK>().enabled =false;
         GetComponent<Enamy>().amin.SetTrigger("throw");
         gunMain.SetActive(true);
         gun.SetActive(false);
@@ -104,8 +104,8 @@ void Start()
     public void OnThrowGun()
     {
         gunMain.SetActive(false);
-        GameObject ba=Instantiate(gun2D,gunMain.transform.position, Quaternion.identity);
-        ba.GetComponent<Rigidbody2D>().velocity =new Vector2(-5,5);
+        GameObject thrownGun=Instantiate(gun2D,gunMain.transform.position, Quaternion.identity);
+        thrownGun.GetComponent<Rigidbody2D>().velocity =new Vector2(-5,5);
     }
     public void OnWalking()
     {
@@ -114,7 +114,7 @@ void Start()
     }
     public void OnVictory()
     {
-        GetComponent<Enamy>().amin.gameObject.transform.Rotate(0, -90, 0);
+        GetComponent<Enamy>().amin.transform.Rotate(0, -90, 0);
         GetComponent<Enamy>().amin.SetTrigger("victory");
     }
     public void DirectionGun(Vector3 pos)
@@ -123,8 +123,8 @@ void Start()
     }
     private float AngleBetweenVector2(Vector2 vec1, Vector2 vec2)
     {
-        Vector2 diference = vec2 - vec1;
+        Vector2 difference = vec2 - vec1;
         float sign = (vec2.y < vec1.y) ? -1.0f : 1.0f;
-       return  Vector2.Angle(Vector2.right, diference) * sign;
+       return  Vector2.Angle(Vector2.right, difference) * sign;
     }    
 }

@@ -18,7 +18,7 @@ public class IsKickCheck : MonoBehaviour
     private void OnCollisionEnter2D(Collision2D collision)
     {
         
-        if (collision.gameObject.CompareTag("ball") && transform.parent.gameObject.GetComponent<Playerlv3>().iskick == true)
+        if (collision.gameObject.CompareTag("ball") && transform.parent.GetComponent<Playerlv3>().iskick == true)
         {
             if (ManagerTroll3.instance)
             {
@@ -34,7 +34,7 @@ public class IsKickCheck : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D collision)
     {
 
-        if (collision.gameObject.CompareTag("ball") && transform.parent.gameObject.GetComponent<Playerlv3>().iskick == true)
+        if (collision.gameObject.CompareTag("ball") && transform.parent.GetComponent<Playerlv3>().iskick == true)
         {
                     
         }

@@ -22,14 +22,14 @@ public class PlayerNogun : MonoBehaviour
                 for (int i = 0; i < 30; i++)
                 {
                     yield return new WaitForSeconds(0.005f);
-                    amin.gameObject.transform.Rotate(0, 3, 0);
+                    amin.transform.Rotate(0, 3, 0);
                 }
                 amin.SetTrigger("jump");
                 yield return new WaitForSeconds(0.5f);
-                amin.gameObject.transform.Translate(0, 0.3f, 0);
-                GetGun.instance.GetComponent<Enamy>().amin.gameObject.GetComponent<EnamyIK>().enabled = false;
+                amin.transform.Translate(0, 0.3f, 0);
+                GetGun.instance.GetComponent<Enamy>().amin.GetComponent<EnamyIK>().enabled = false;
                 GetGun.instance.gunMain.gameObject.AddComponent<Rigidbody2D>();
-                GetGun.instance.gunMain.gameObject.GetComponent<Rigidbody2D>().angularVelocity = 400;
+                GetGun.instance.gunMain.GetComponent<Rigidbody2D>().angularVelocity = 400;
                 GetGun.instance.gunMain.transform.SetParent(null);
                 gun.AddComponent<Rigidbody2D>();
                 GetComponent<CapsuleCollider2D>().enabled = false;
@@ -37,14 +37,14 @@ public class PlayerNogun : MonoBehaviour
                     for (int i = 0; i < 30; i++)
                     {
                         yield return new WaitForSeconds(0.005f);
-                        amin.gameObject.transform.Rotate(0, -3, 0);
+                        amin.transform.Rotate(0, -3, 0);
                     }
                 break;
             case 3:
                     for (int i = 0; i < 30; i++)
                     {
                         yield return new WaitForSeconds(0.005f);
-                        amin.gameObject.transform.Rotate(0, -3 , 0);
+                        amin.transform.Rotate(0, -3 , 0);
                     }
                 moveToEnamy = true;
                     amin.SetTrigger("walk");
@@ -57,7 +57,7 @@ public class PlayerNogun : MonoBehaviour
     {
        if(moveToEnamy)
         {
-            if(amin.transform.position.x>= Enamy.instance.amin.gameObject.transform.position.x - 2.5f)
+            if(amin.transform.position.x>= Enamy.instance.amin.transform.position.x - 2.5f)
             {
                 amin.SetTrigger("take");
             }

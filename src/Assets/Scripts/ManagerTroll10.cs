@@ -30,7 +30,7 @@ public class ManagerTroll10 : MonoBehaviour
     }
     void DelayCall()
     {
-        if (Managerlv.instance.AdModStyle == 0)
+        if (Managerlv.instance.AdModStyle == Mod.story)
         {
             Uimanager.instance.OnOnCompleteStartStory();
         }

@@ -25,7 +25,7 @@ public class ManagerTroll4 : MonoBehaviour
     }
     void DelayCall()
     {
-        if(Managerlv.instance.AdModStyle == 0)
+        if(Managerlv.instance.AdModStyle == Mod.story)
         {
             Uimanager.instance.OnOnCompleteStartStory();
         }
@@ -39,13 +39,13 @@ public class ManagerTroll4 : MonoBehaviour
         {
             if (Managerlv.instance.script == 2)
             {
-                ball.transform.GetChild(0).transform.Rotate(0, 0, -100);
+                ball.transform.GetChild(0).Rotate(0, 0, -100);
             }
             if (Managerlv.instance.script == 3 || Managerlv.instance.script == 4
                 || Managerlv.instance.script == 5)
             {
 
-                ball.transform.GetChild(0).transform.Rotate(0, 0, 35);
+                ball.transform.GetChild(0).Rotate(0, 0, 35);
             }
         }
        
@@ -54,8 +54,8 @@ public class ManagerTroll4 : MonoBehaviour
             aminsit.enabled = true;
             aminsit.SetTrigger("sit");
             aminsit.transform.Rotate(0, 90, 0);
-            aminsit.transform.parent.gameObject.GetComponent<CapsuleCollider2D>().offset = new Vector2(-0.047f, -0.42f);
-            aminsit.transform.parent.gameObject.GetComponent<CapsuleCollider2D>().size = new Vector2(0.14f, 0.14f);
+            aminsit.transform.parent.GetComponent<CapsuleCollider2D>().offset = new Vector2(-0.047f, -0.42f);
+            aminsit.transform.parent.GetComponent<CapsuleCollider2D>().size = new Vector2(0.14f, 0.14f);
             if (Managerlv.instance.script == 5 || Managerlv.instance.script == 4)
             {
                 aminsit.transform.Rotate(0, 180, 0);

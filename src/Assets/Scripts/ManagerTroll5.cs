@@ -16,7 +16,7 @@ public class ManagerTroll5 : MonoBehaviour
     }
     void DelayCall()
     {
-        if (Managerlv.instance.AdModStyle == 0)
+        if (Managerlv.instance.AdModStyle == Mod.story)
         {
             Uimanager.instance.OnOnCompleteStartStory();
         }

@@ -33,7 +33,7 @@ public class ManagerTroll8 : MonoBehaviour
     }
     void DelayCall()
     {
-        if(Managerlv.instance.AdModStyle == 0)
+        if(Managerlv.instance.AdModStyle == Mod.story)
         {
             Uimanager.instance.OnOnCompleteStartStory();
         }
@@ -73,10 +73,10 @@ public class ManagerTroll8 : MonoBehaviour
         playerMain.transform.SetParent(null);
         playerMain.GetComponent<Playerlv3>().OnDieFocore2D(new Vector2(0,0));
     }
-    IEnumerator Delay(int countrope)
+    IEnumerator Delay(int shots)
     {
         yield return new WaitForSeconds(1);
-        playerGun.GetComponent<GetGun>().OnshootDirection(car.transform.position, countrope);
+        playerGun.GetComponent<GetGun>().OnshootDirection(car.transform.position, shots);
         playerGun.GetComponent<GetGun>().DirectionGun(car.transform.position);
     }
 }

@@ -37,7 +37,7 @@ public class Playerlv3 : MonoBehaviour
         float timewait = Random.Range(0.0f,1.9f);
         if (Managerlv.instance)
         {
-            if(Managerlv.instance.AdModStyle == 0)
+            if(Managerlv.instance.AdModStyle == Mod.story)
             {
                 amin.enabled = true;
                 amin.SetFloat("Blend", 0);
@@ -56,9 +56,9 @@ public class Playerlv3 : MonoBehaviour
     void RandumAnimation()
     {
         amin.enabled = true;
-        int Ran = Random.Range(1, 8);
+        int random = Random.Range(1, 8);
         float value = 0;
-        switch (Ran)
+        switch (random)
         {
             case 1:
                 value = 0;
@@ -94,7 +94,7 @@ public class Playerlv3 : MonoBehaviour
             body3D[1].GetComponent<CapsuleCollider>().enabled = true;
             body3D[3].GetComponent<CapsuleCollider>().enabled = true;
             vay.SetActive(true);
-            transform.GetChild(0).GetChild(0).gameObject.GetComponent<SkinnedMeshRenderer>().material = mtGirl;
+            transform.GetChild(0).GetChild(0).GetComponent<SkinnedMeshRenderer>().material = mtGirl;
             mong.GetComponent<MeshRenderer>().material = mtGirl;
             chanr.GetComponent<MeshRenderer>().material = mtGirl;
             chanl.GetComponent<MeshRenderer>().material = mtGirl;
@@ -103,12 +103,12 @@ public class Playerlv3 : MonoBehaviour
     }
     public void ColorChange(Material MT)
     {
-        transform.GetChild(0).GetChild(0).gameObject.GetComponent<SkinnedMeshRenderer>().material = MT;
+        transform.GetChild(0).GetChild(0).GetComponent<SkinnedMeshRenderer>().material = MT;
 
     }
     public void IsZombie(Material mt)
     {
-        transform.GetChild(0).GetChild(0).gameObject.GetComponent<SkinnedMeshRenderer>().material = mt;
+        transform.GetChild(0).GetChild(0).GetComponent<SkinnedMeshRenderer>().material = mt;
         for (int i = 0; i < box.Count; i++)
         {
             box[i].SetActive(false);
@@ -123,28 +123,28 @@ public class Playerlv3 : MonoBehaviour
     }
     public void CreateIcon()
     {
-        GameObject gameObject = Resources.Load("icon") as GameObject;
-        icon = Instantiate(gameObject);
+        GameObject iconPrefab = Resources.Load("icon") as GameObject;
+        icon = Instantiate(iconPrefab);
 
     }
     public void OnSitDown(bool isRight)
     {
         GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-        GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, (isRight) ? 90: -90, 0);
+        GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, (isRight) ? 90: -90, 0);
     } 
     public void OnWaking(bool isRight)
     {
         GetComponent<Playerlv3>().amin.SetTrigger("walking");
-        GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, (isRight) ? 90 : -90, 0);
+        GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, (isRight) ? 90 : -90, 0);
     }
     public void Run(bool isRight)
     {
         GetComponent<Playerlv3>().amin.SetTrigger("run");
-        GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, (isRight) ? 90 : -90, 0);
+        GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, (isRight) ? 90 : -90, 0);
     }
     public void Turning(float angle)
     {
-        GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, angle, 0);
+        GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, angle, 0);
     }
     public void BackPlayerToPosAmin()
     {
@@ -161,11 +161,11 @@ public class Playerlv3 : MonoBehaviour
     {
         if (icon)
         {
-            icon.transform.position = new Vector3(tagetIcon.transform.position.x, tagetIcon.transform.position.y +0.4f, tagetIcon.transform.position.z);
+            icon.transform.position = new Vector3(tagetIcon.position.x, tagetIcon.position.y +0.4f, tagetIcon.position.z);
         }
         if (isMainPlayer)
         {
-            post.transform.position = tagetPush.transform.position;
+            post.transform.position = tagetPush.position;
         }
         if (iskick)
         {
@@ -186,8 +186,8 @@ public class Playerlv3 : MonoBehaviour
     }
     public void OnTanXac()
     {
-        int Ran = Random.Range(1, 10);
-        transform.GetChild(2).transform.GetChild(Ran).GetComponent<HingeJoint2D>().enabled = false;
+        int random = Random.Range(1, 10);
+        transform.GetChild(2).GetChild(random).GetComponent<HingeJoint2D>().enabled = false;
     }
     public void OnDieFocore3DTaget(Vector3 value,int taget)
     {
@@ -242,7 +242,7 @@ public class Playerlv3 : MonoBehaviour
     {
         transform.GetChild(0).gameObject.SetActive(false);
         transform.GetChild(2).gameObject.SetActive(true);
-        transform.GetChild(2).transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = value;
+        transform.GetChild(2).GetChild(0).GetComponent<Rigidbody2D>().velocity = value;
         if (hp)
         {
             Destroy(hp, 3);
@@ -258,7 +258,7 @@ public class Playerlv3 : MonoBehaviour
             SoundManager.instance.OnPlayDie();
             if (Managerlv.instance)
             {
-                if (Managerlv.instance.AdModStyle != 0)
+                if (Managerlv.instance.AdModStyle != Mod.story)
                 {
                     amin.SetFloat("Blend", 0);
                 }
@@ -266,7 +266,7 @@ public class Playerlv3 : MonoBehaviour
             amin.SetTrigger("die");
             if (transform.childCount == 3)
             {
-                transform.GetChild(0).GetChild(0).gameObject.GetComponent<SkinnedMeshRenderer>().material = mtDie;
+                transform.GetChild(0).GetChild(0).GetComponent<SkinnedMeshRenderer>().material = mtDie;
 
             }
             GetComponent<CapsuleCollider2D>().offset = new Vector2(-0.047f, -0.42f);
@@ -292,11 +292,11 @@ public class Playerlv3 : MonoBehaviour
     {
         if (ball.transform.position.x > transform.position.x)
         {
-            amin.gameObject.transform.Rotate(0, -90, 0);
+            amin.transform.Rotate(0, -90, 0);
         }
         else
         {
-            amin.gameObject.transform.Rotate(0, 90, 0);
+            amin.transform.Rotate(0, 90, 0);
         }
         isMainPlayer = true;
         post.SetActive(true);
@@ -311,11 +311,11 @@ public class Playerlv3 : MonoBehaviour
     {
         if (obs.transform.position.x > transform.position.x)
         {
-            amin.gameObject.transform.Rotate(0, -90, 0);
+            amin.transform.Rotate(0, -90, 0);
         }
         else
         {
-            amin.gameObject.transform.Rotate(0, 90, 0);
+            amin.transform.Rotate(0, 90, 0);
         }
         isMainPlayer = true;
         iskick = true;

@@ -45,7 +45,7 @@ public class ManagerTroll11 : MonoBehaviour
                 yield return new WaitForSeconds(1f);
                 playerGun.GetComponent<GetGun>().DirectionGun(ball.transform.position);
                 playerGun.GetComponent<GetGun>().OnshootDirection(new Vector3(ball.transform.position.x, ball.transform.position.y + 0.9f, ball.transform.position.z),1);
-                player.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0f, -90f, 0f);
+                player.GetComponent<Playerlv3>().amin.transform.Rotate(0f, -90f, 0f);
                 ax.transform.localEulerAngles = new Vector3(6.419f, -246.168f, -18.837f);
                 player.GetComponent<Playerlv3>().amin.SetTrigger("nem");
                 yield return new WaitForSeconds(0.6f);
@@ -58,9 +58,9 @@ public class ManagerTroll11 : MonoBehaviour
                 break;
             case 2:
                 yield return new WaitForSeconds(1f);
-                playerGun.GetComponent<GetGun>().DirectionGun(px.transform.position);
-                playerGun.GetComponent<GetGun>().OnshootDirection(new Vector3(px.transform.position.x, px.transform.position.y , px.transform.position.z),1);
-                player.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0f, -90f, 0f);
+                playerGun.GetComponent<GetGun>().DirectionGun(px.position);
+                playerGun.GetComponent<GetGun>().OnshootDirection(new Vector3(px.position.x, px.position.y , px.position.z),1);
+                player.GetComponent<Playerlv3>().amin.transform.Rotate(0f, -90f, 0f);
                 ax.transform.localEulerAngles = new Vector3(6.419f, -246.168f, -18.837f);
                 player.GetComponent<Playerlv3>().amin.SetTrigger("nem");
                 yield return new WaitForSeconds(0.6f);
@@ -73,13 +73,13 @@ public class ManagerTroll11 : MonoBehaviour
                 yield return new WaitForSeconds(1f);
                 playerGun.GetComponent<GetGun>().DirectionGun(ball.transform.position);
                 playerGun.GetComponent<GetGun>().OnshootDirection(new Vector3(ball.transform.position.x, ball.transform.position.y + 0.9f, ball.transform.position.z), 1);
-                player.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0f, -90f, 0f);
+                player.GetComponent<Playerlv3>().amin.transform.Rotate(0f, -90f, 0f);
                 ax.transform.localEulerAngles = new Vector3(6.419f, -246.168f, -18.837f);
                 player.GetComponent<Playerlv3>().amin.SetTrigger("nem");
                 break;
             case 3:
                 yield return new WaitForSeconds(1f);
-                player.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0f, -90f, 0f);
+                player.GetComponent<Playerlv3>().amin.transform.Rotate(0f, -90f, 0f);
                 ax.transform.localEulerAngles = new Vector3(6.419f, -246.168f, -18.837f);
                 player.GetComponent<Playerlv3>().amin.SetTrigger("nem");
                 yield return new WaitForSeconds(0.6f);
@@ -100,7 +100,7 @@ public class ManagerTroll11 : MonoBehaviour
                 yield return new WaitForSeconds(1f);
                 playerGun.GetComponent<GetGun>().DirectionGun(ball.transform.position);
                 playerGun.GetComponent<GetGun>().OnshootDirection(new Vector3(ball.transform.position.x, ball.transform.position.y + 0.9f, ball.transform.position.z), 1);
-                player.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0f, -90f, 0f);
+                player.GetComponent<Playerlv3>().amin.transform.Rotate(0f, -90f, 0f);
                 ax.transform.localEulerAngles = new Vector3(6.419f, -246.168f, -18.837f);
                 player.GetComponent<Playerlv3>().amin.SetTrigger("nem");
                 yield return new WaitForSeconds(0.6f);
@@ -117,7 +117,7 @@ public class ManagerTroll11 : MonoBehaviour
                 playerGun.GetComponent<GetGun>().DirectionGun(ball.transform.position);
                 playerGun.GetComponent<GetGun>().OnshootDirection(new Vector3(ball.transform.position.x, ball.transform.position.y + 0.9f, ball.transform.position.z), 1);
                 yield return new WaitForSeconds(1.2f);
-                player.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0f, -90f, 0f);
+                player.GetComponent<Playerlv3>().amin.transform.Rotate(0f, -90f, 0f);
                 ax.transform.localEulerAngles = new Vector3(6.419f, -246.168f, -18.837f);
                 player.GetComponent<Playerlv3>().amin.SetTrigger("nem");
                 yield return new WaitForSeconds(0.5f);
@@ -128,7 +128,7 @@ public class ManagerTroll11 : MonoBehaviour
                 playerGun.GetComponent<GetGun>().DirectionGun(ball.transform.position);
                 playerGun.GetComponent<GetGun>().OnshootDirection(new Vector3(ball.transform.position.x, ball.transform.position.y + 0.9f, ball.transform.position.z), 1);
                 yield return new WaitForSeconds(1.2f);
-                player.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0f, -90f, 0f);
+                player.GetComponent<Playerlv3>().amin.transform.Rotate(0f, -90f, 0f);
                 ax.transform.localEulerAngles = new Vector3(6.419f, -246.168f, -18.837f);
                 player.GetComponent<Playerlv3>().amin.SetTrigger("nem");
                 yield return new WaitForSeconds(0.5f);

@@ -57,11 +57,11 @@ public class DominoLevelManager : MonoBehaviour
                 Cranes.instance.GetComponent<Animator>().SetTrigger("nha");
                 break;
             case 12:
-                List<GameObject> gameObjectslv17 = new List<GameObject>();
-                gameObjectslv17.AddRange(GameObject.FindGameObjectsWithTag("crane"));
-                for (int i = 0; i < gameObjectslv17.Count; i++)
+                List<GameObject> cranesLv12 = new List<GameObject>();
+                cranesLv12.AddRange(GameObject.FindGameObjectsWithTag("crane"));
+                for (int i = 0; i < cranesLv12.Count; i++)
                 {
-                    gameObjectslv17[i].GetComponent<Animator>().SetTrigger("nha");
+                    cranesLv12[i].GetComponent<Animator>().SetTrigger("nha");
                 }
                 GameObject mass15 = GameObject.Find("maps/M16/Phz/aXX16");
                 mass15.GetComponent<Rigidbody2D>().mass =30;
@@ -80,17 +80,17 @@ public class DominoLevelManager : MonoBehaviour
                 GameObject ball29F1 = GameObject.Find("maps/M28/Phz/Soccer-Ball");
                 ball29F1.GetComponent<Rigidbody2D>().gravityScale = 6;
                 ball29F1.GetComponent<Rigidbody2D>().mass = 3;
-                List<GameObject> lstBalst = new List<GameObject>();
-                GameObject balists = GameObject.Find("maps/M28/Phz/blist");
-                foreach (Transform balst in balists.transform)
+                List<GameObject> balls = new List<GameObject>();
+                GameObject ballList = GameObject.Find("maps/M28/Phz/blist");
+                foreach (Transform ball in ballList.transform)
                 {
-                    lstBalst.Add(balst.gameObject);
+                    balls.Add(ball.gameObject);
                 }
                PhysicsMaterial2D phzMain = Resources.Load("Phz") as PhysicsMaterial2D;
-                for (int i = 0; i < lstBalst.Count; i++)
+                for (int i = 0; i < balls.Count; i++)
                 {
-                    lstBalst[i].GetComponent<Rigidbody2D>().sharedMaterial = phzMain;
-                    lstBalst[i].GetComponent<Rigidbody2D>().mass = 0.1f;
+                    balls[i].GetComponent<Rigidbody2D>().sharedMaterial = phzMain;
+                    balls[i].GetComponent<Rigidbody2D>().mass = 0.1f;
                 }
                 break;
             case 25:
@@ -127,11 +127,11 @@ public class DominoLevelManager : MonoBehaviour
             case 33:
             case 34:
             case 35:
-                List<GameObject> gameObjectslv13 = new List<GameObject>();
-                gameObjectslv13.AddRange(GameObject.FindGameObjectsWithTag("crane"));
-                for (int i = 0; i < gameObjectslv13.Count; i++)
+                List<GameObject> cranes = new List<GameObject>();
+                cranes.AddRange(GameObject.FindGameObjectsWithTag("crane"));
+                for (int i = 0; i < cranes.Count; i++)
                 {
-                    gameObjectslv13[i].GetComponent<Animator>().SetTrigger("nha");
+                    cranes[i].GetComponent<Animator>().SetTrigger("nha");
                 }
             
                 break;
@@ -139,19 +139,19 @@ public class DominoLevelManager : MonoBehaviour
                 break;
         }
     }
-    IEnumerator DelayLevel25(GameObject whell)
+    IEnumerator DelayLevel25(GameObject wheel)
     {
         yield return new WaitForSeconds(3);
-        whell.GetComponent<Rigidbody2D>().mass = 3;
+        wheel.GetComponent<Rigidbody2D>().mass = 3;
         yield return 0;
     }
-    IEnumerator DelayLevel26(GameObject whell)
+    IEnumerator DelayLevel26(GameObject wheel)
     {
         yield return new WaitForSeconds(3f);
          GameObject ball29S = GameObject.Find("maps/M24/Phz/Soccer-Ball");
         ball29S.GetComponent<Rigidbody2D>().velocity = new Vector2(-5, 0);
-        whell.GetComponent<Rigidbody2D>().mass = 8;
-        whell.GetComponent<Rigidbody2D>().gravityScale = 2;
+        wheel.GetComponent<Rigidbody2D>().mass = 8;
+        wheel.GetComponent<Rigidbody2D>().gravityScale = 2;
     }
 
     void Update()

@@ -26,7 +26,7 @@ public class Fan : MonoBehaviour
     {
         if (isplay == true)
         {
-            fanRotay.transform.Rotate(0, 0, speed * Time.deltaTime);
+            fanRotay.Rotate(0, 0, speed * Time.deltaTime);
         }
 
     }

@@ -36,7 +36,7 @@ public class Bullet : MonoBehaviour
         {
             ManagerTroll9.instance.playerRope.GetComponent<Playerlv3>().amin.SetBool("drag", false);
             GameObject boomBull = Instantiate(bullet, this.transform.position, Quaternion.identity);
-            Destroy(boomBull.gameObject, 1);
+            Destroy(boomBull, 1);
             Destroy(this.gameObject);
             Rope.instance.OnRope();
         }
@@ -48,7 +48,7 @@ public class Bullet : MonoBehaviour
                 collision.GetComponent<Playerlv3>().Ondie();
                 collision.GetComponent<Playerlv3>().OnDieFocore2D(direction);
                 GameObject boomBull = Instantiate(bullet, this.transform.position, Quaternion.identity);
-                Destroy(boomBull.gameObject, 1);
+                Destroy(boomBull, 1);
                 Destroy(this.gameObject);
                 if (Rope.instance)
                 {
@@ -60,14 +60,14 @@ public class Bullet : MonoBehaviour
         if (collision.gameObject.CompareTag("wall"))
         {
             GameObject boomBull = Instantiate(bullet, this.transform.position, Quaternion.identity);
-            Destroy(boomBull.gameObject, 1);
+            Destroy(boomBull, 1);
             Destroy(this.gameObject);
 
         }
         if (collision.gameObject.CompareTag("ball"))
         {
             GameObject boomBull = Instantiate(bullet, this.transform.position, Quaternion.identity);
-            Destroy(boomBull.gameObject, 1);
+            Destroy(boomBull, 1);
             Destroy(this.gameObject);
 
             if(ManagerTroll9.instance)
@@ -84,7 +84,7 @@ public class Bullet : MonoBehaviour
                     GameObject mainWell = collision.gameObject.transform.Find("well (1)").gameObject;
                     if(ManagerTroll8.instance.scrpt == 4)
                     {
-                        collision.gameObject.transform.GetChild(5).gameObject.GetComponent<CapsuleCollider2D>().enabled = true;
+                        collision.gameObject.transform.GetChild(5).GetComponent<CapsuleCollider2D>().enabled = true;
                         return;
                     }
                     if (mainWell.GetComponent<WheelJoint2D>().enabled == true)
@@ -130,6 +130,6 @@ public class Bullet : MonoBehaviour
     private void OnDestroy()
     {
         GameObject bullet1 = Instantiate(bullet, this.transform.position, Quaternion.identity);
-        Destroy(bullet1.gameObject, 1);
+        Destroy(bullet1, 1);
     }
 }
