@@ -34,7 +34,7 @@ public class Story1 : MonoBehaviour
 
         playerDance.GetComponent<Playerlv3>().amin.SetTrigger("dance");
         playerSlip.GetComponent<Playerlv3>().amin.SetTrigger("slip");
-        playerSlip.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, -90, 0);
+        playerSlip.GetComponent<Playerlv3>().amin.transform.Rotate(0, -90, 0);
         StartCoroutine(DelayStart());
     }
 
@@ -46,7 +46,7 @@ public class Story1 : MonoBehaviour
     IEnumerator Delay()
     {
         yield return new WaitForSeconds(2f);
-        tntTake.gameObject.SetActive(true);
+        tntTake.SetActive(true);
         checkrun = 1;
         playerSlip.GetComponent<Playerlv3>().amin.SetFloat("Blend", 0);
         playerSlip.GetComponent<Playerlv3>().amin.SetTrigger("run");
@@ -64,15 +64,15 @@ public class Story1 : MonoBehaviour
             {
                 tnt.SetActive(true);
                 tntTake.SetActive(false);
-                playerSlip.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, 180, 0);
+                playerSlip.GetComponent<Playerlv3>().amin.transform.Rotate(0, 180, 0);
                 checkrun = 2;
             }    
         }   
         if(checkrun==2)
         {
-            if(hand.transform.position.x <= playerSlip.transform.position.x + 0.5f)
+            if(hand.position.x <= playerSlip.transform.position.x + 0.5f)
             {
-                playerSlip.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, 180, 0);
+                playerSlip.GetComponent<Playerlv3>().amin.transform.Rotate(0, 180, 0);
                 playerSlip.GetComponent<Playerlv3>().amin.SetTrigger("slip");
                 checkrun = 3;
                 StartCoroutine(BackDelay());

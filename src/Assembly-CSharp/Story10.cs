@@ -43,8 +43,8 @@ public class Story10 : MonoBehaviour
           
             yield return new WaitForSeconds(3f);
             playerSmoke.GetComponent<Playerlv3>().amin.gameObject.AddComponent<EnamyIK>();
-            playerSmoke.GetComponent<Playerlv3>().amin.gameObject.GetComponent<EnamyIK>().rightHand = tagetSmoke;
-            playerSmoke.GetComponent<Playerlv3>().amin.gameObject.GetComponent<EnamyIK>().handValue = 1f;
+            playerSmoke.GetComponent<Playerlv3>().amin.GetComponent<EnamyIK>().rightHand = tagetSmoke;
+            playerSmoke.GetComponent<Playerlv3>().amin.GetComponent<EnamyIK>().handValue = 1f;
             smoke.gameObject.SetActive(true);
             yield return new WaitForSeconds(2f);
             playerMain.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("liec");
@@ -131,7 +131,7 @@ public class Story10 : MonoBehaviour
 
     private void Update()
     {
-        smoke.transform.position = tagetSmokeHand.transform.position;
+        smoke.position = tagetSmokeHand.position;
         if(check==1)
         {
             lap.transform.position = taynem.position;

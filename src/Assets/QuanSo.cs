@@ -14,7 +14,7 @@ public class QuanSo : MonoBehaviour
     {
         if (call)
         {
-            if (am.transform.position.x > tageDie.transform.position.x + Random.Range(1f, 3f))
+            if (am.transform.position.x > tageDie.position.x + Random.Range(1f, 3f))
             {
                 call = false;
                 OnDie();

@@ -42,13 +42,13 @@ public class Story38 : MonoBehaviour
             enamy.icon.GetComponent<Icon>().Loadicon("0");
             enamy.amin.Play("idieBoxing17");
             enamy.amin.gameObject.SetActive(false);
-            enamy.transform.GetChild(0).GetChild(0).gameObject.GetComponent<SkinnedMeshRenderer>().material = mtBlue;
+            enamy.transform.GetChild(0).GetChild(0).GetComponent<SkinnedMeshRenderer>().material = mtBlue;
             boy.amin.gameObject.AddComponent<EnamyIK>();
-            boy.amin.gameObject.GetComponent<EnamyIK>().handValue = 1;
-            boy.amin.gameObject.GetComponent<EnamyIK>().leftHand = tagetIK;
+            boy.amin.GetComponent<EnamyIK>().handValue = 1;
+            boy.amin.GetComponent<EnamyIK>().leftHand = tagetIK;
             girl.amin.gameObject.AddComponent<EnamyIK>();
-            girl.amin.gameObject.GetComponent<EnamyIK>().handValue = 1;
-            girl.amin.gameObject.GetComponent<EnamyIK>().leftHand = tagetIK;
+            girl.amin.GetComponent<EnamyIK>().handValue = 1;
+            girl.amin.GetComponent<EnamyIK>().leftHand = tagetIK;
         }
         if (check == 2)
         {
@@ -365,7 +365,7 @@ public class Story38 : MonoBehaviour
     }
     void FixPosition(Playerlv3 enamy)
     {
-        enamy.amin.transform.position = new Vector3(enamy.amin.transform.position.x, tagetStop.transform.position.y, 0);
+        enamy.amin.transform.position = new Vector3(enamy.amin.transform.position.x, tagetStop.position.y, 0);
     }
     public void Play()
     {
@@ -475,8 +475,8 @@ public class Story38 : MonoBehaviour
             boy.Turning(-90);
             boy.amin.SetTrigger("walking");
             boy.amin.GetComponent<EnamyIK>().enabled = true;
-            boy.amin.gameObject.GetComponent<EnamyIK>().leftHand = tagetIK;
-            boy.amin.gameObject.GetComponent<EnamyIK>().rightHand = tagetIK;
+            boy.amin.GetComponent<EnamyIK>().leftHand = tagetIK;
+            boy.amin.GetComponent<EnamyIK>().rightHand = tagetIK;
             girl.amin.transform.localEulerAngles = new Vector3(0, 172, 0);
         }
     }
@@ -485,7 +485,7 @@ public class Story38 : MonoBehaviour
     {
         if (check == 0)
         {
-            if (boy.amin.transform.position.x <= tagetStop.transform.position.x)
+            if (boy.amin.transform.position.x <= tagetStop.position.x)
             {
                 check = 2;
                 StartCoroutine(DelayStart());

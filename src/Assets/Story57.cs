@@ -48,17 +48,17 @@ public class Story57 : MonoBehaviour
             playerBoyWalk.OnWaking(true);
 
             playerBoyWalk.amin.gameObject.AddComponent<EnamyIK>();
-            playerBoyWalk.amin.gameObject.GetComponent<EnamyIK>().handValue = 1;
-            playerBoyWalk.amin.gameObject.GetComponent<EnamyIK>().leftHand = tagetIK;
+            playerBoyWalk.amin.GetComponent<EnamyIK>().handValue = 1;
+            playerBoyWalk.amin.GetComponent<EnamyIK>().leftHand = tagetIK;
             playerGirl.amin.gameObject.AddComponent<EnamyIK>();
-            playerGirl.amin.gameObject.GetComponent<EnamyIK>().handValue = 1.0f;
-            playerGirl.amin.gameObject.GetComponent<EnamyIK>().rightHand = tagetIK;
+            playerGirl.amin.GetComponent<EnamyIK>().handValue = 1.0f;
+            playerGirl.amin.GetComponent<EnamyIK>().rightHand = tagetIK;
             SoundManager.instance.sadLoveStory.loop = true;
             SoundManager.instance.sadLoveStory.Play();
             yield return new WaitForSeconds(0.1f);
             playerBoyByke.amin.SetFloat("Blend", 0.25f);
             playerBoyByke.amin.SetTrigger("sitdown");
-            playerBoyByke.amin.gameObject.transform.Rotate(0, -90, 0);
+            playerBoyByke.amin.transform.Rotate(0, -90, 0);
 
             playerBoyByke.GetComponent<CapsuleCollider2D>().enabled = false;
             playerBoyByke.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
@@ -70,7 +70,7 @@ public class Story57 : MonoBehaviour
 
             playerBoyMoto.amin.SetFloat("Blend", 0.25f);
             playerBoyMoto.amin.SetTrigger("sitdown");
-            playerBoyMoto.amin.gameObject.transform.Rotate(0, -90, 0);
+            playerBoyMoto.amin.transform.Rotate(0, -90, 0);
 
             playerBoyMoto.GetComponent<CapsuleCollider2D>().enabled = false;
             playerBoyMoto.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
@@ -92,7 +92,7 @@ public class Story57 : MonoBehaviour
         if (check == 3)
         {
 
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
             playerGirl.amin.enabled = false;
             playerBoyWalk.amin.enabled = false;
             playerBoyByke.CreateIcon();
@@ -106,8 +106,8 @@ public class Story57 : MonoBehaviour
             yield return new WaitForSeconds(1);
             playerBoyWalk.icon.GetComponent<Icon>().Loadicon("het");
 
-            Destroy(playerGirl.amin.gameObject.GetComponent<EnamyIK>());
-            Destroy(playerBoyWalk.amin.gameObject.GetComponent<EnamyIK>());
+            Destroy(playerGirl.amin.GetComponent<EnamyIK>());
+            Destroy(playerBoyWalk.amin.GetComponent<EnamyIK>());
 
 
             playerGirl.amin.enabled = true;
@@ -133,16 +133,16 @@ public class Story57 : MonoBehaviour
             playerGirl.icon.GetComponent<Icon>().Loadicon("0");
             playerBoyByke.icon.GetComponent<Icon>().Loadicon("0");
             playerBoyWalk.amin.SetFloat("Blend", 4);
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
             byke.transform.GetChild(0).localScale = new Vector3(-1, 1, 1);
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
         }
 
         if (check == 7)
         {
 
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
-            moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+            moto.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
             playerBoyMoto.CreateIcon();
             yield return new WaitForSeconds(0.1f);
             playerBoyMoto.icon.GetComponent<Icon>().Loadicon("love");
@@ -150,7 +150,7 @@ public class Story57 : MonoBehaviour
             yield return new WaitForSeconds(1);
             playerGirl.icon.GetComponent<Icon>().Loadicon("love");
             yield return new WaitForSeconds(1);
-            playerGirl.amin.gameObject.transform.SetParent(null);
+            playerGirl.amin.transform.SetParent(null);
             playerGirl.amin.transform.Translate(new Vector3(0, -0.2f, 0));
             playerGirl.OnWaking(true);
 
@@ -171,22 +171,22 @@ public class Story57 : MonoBehaviour
 
             playerGirl.icon.GetComponent<Icon>().Loadicon("0");
             playerBoyMoto.icon.GetComponent<Icon>().Loadicon("0");
-            moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            moto.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
             moto.transform.GetChild(0).localScale = new Vector3(1, 1, 1);
-            moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
+            moto.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
             check = 10;
         }
         if (check == 11)
         {
             yield return new WaitForSeconds(2);
             car.transform.GetChild(0).localScale = new Vector3(-1, 1, 1);
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(-10, 0);
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(-10, 0);
         }
         if (check == 12)
         {
 
-            moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+            moto.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
             playerBoyCar.CreateIcon();
             yield return new WaitForSeconds(0.1f);
             playerBoyCar.icon.GetComponent<Icon>().Loadicon("love");
@@ -194,7 +194,7 @@ public class Story57 : MonoBehaviour
             yield return new WaitForSeconds(1);
             playerGirl.icon.GetComponent<Icon>().Loadicon("love");
             yield return new WaitForSeconds(1);
-            playerGirl.amin.gameObject.transform.SetParent(null);
+            playerGirl.amin.transform.SetParent(null);
             playerGirl.amin.transform.Translate(new Vector3(0, -0.2f, 0));
             playerGirl.OnWaking(true);
 
@@ -217,9 +217,9 @@ public class Story57 : MonoBehaviour
             playerGirl.icon.GetComponent<Icon>().Loadicon("0");
             playerBoyCar.icon.GetComponent<Icon>().Loadicon("0");
 
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
             car.transform.GetChild(0).localScale = new Vector3(1, 1, 1);
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
             check = 15;
 
 
@@ -230,7 +230,7 @@ public class Story57 : MonoBehaviour
             cau.transform.GetChild(0).gameObject.AddComponent<Rigidbody2D>();
             cau.transform.GetChild(1).gameObject.AddComponent<Rigidbody2D>();
             yield return new WaitForSeconds(0.62f);
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
             playerBoyCar.Ondie();
             playerBoyCar.ShowDP3D();
             playerBoyCar.OnDieFocore3D(new Vector3(3, 0, 0));
@@ -242,19 +242,19 @@ public class Story57 : MonoBehaviour
             playerGirl.amin.SetFloat("Blend", 0.14f);
             playerGirl.icon.GetComponent<Icon>().Loadicon("help");
 
-            playerBoyWalk.amin.gameObject.transform.position = new Vector3(cau.transform.position.x - 25, playerBoyWalk.transform.GetChild(0).transform.position.y, moto.transform.GetChild(0).transform.position.z);
+            playerBoyWalk.amin.transform.position = new Vector3(cau.transform.position.x - 25, playerBoyWalk.transform.GetChild(0).position.y, moto.transform.GetChild(0).position.z);
             playerBoyWalk.amin.SetFloat("Blend", 0);
             playerBoyWalk.OnWaking(true);
-            byke.transform.GetChild(0).transform.position = new Vector3(cau.transform.position.x - 22, byke.transform.GetChild(0).transform.position.y, moto.transform.GetChild(0).transform.position.z);
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            byke.transform.GetChild(0).position = new Vector3(cau.transform.position.x - 22, byke.transform.GetChild(0).position.y, moto.transform.GetChild(0).position.z);
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
             byke.transform.GetChild(0).localScale = new Vector3(-1, 1, 1);
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
 
 
-            moto.transform.GetChild(0).transform.position = new Vector3(cau.transform.position.x - 15, moto.transform.GetChild(0).transform.position.y, moto.transform.GetChild(0).transform.position.z);
-            moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            moto.transform.GetChild(0).position = new Vector3(cau.transform.position.x - 15, moto.transform.GetChild(0).position.y, moto.transform.GetChild(0).position.z);
+            moto.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
             moto.transform.GetChild(0).localScale = new Vector3(1, 1, 1);
-            moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
+            moto.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
             check = 19;
         }
         if (check == 20)
@@ -288,13 +288,13 @@ public class Story57 : MonoBehaviour
             playerBoyMoto.amin.SetTrigger("push");
             playerBoyMoto.amin.SetFloat("Blend", 0);
             yield return new WaitForSeconds(0.3f);
-            moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            moto.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
             moto.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(20, 0);
             yield return new WaitForSeconds(0.3f);
             playerBoyMoto.amin.speed = 1;
             yield return new WaitForSeconds(0.3f);
             SoundManager.instance.hitFight.Play();
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
             playerGirl.Ondie();
             yield return new WaitForSeconds(1);
             playerBoyMoto.icon.GetComponent<Icon>().Loadicon("cuoi");
@@ -302,8 +302,8 @@ public class Story57 : MonoBehaviour
             playerBoyMoto.transform.localEulerAngles = new Vector3(0, 0, 0);
             playerBoyMoto.OnWaking(false);
             yield return new WaitForSeconds(2);
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
-            byke.transform.GetChild(0).transform.localScale = new Vector3(1, 1, 1);
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            byke.transform.GetChild(0).localScale = new Vector3(1, 1, 1);
 
             byke.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(-10, 0);
             yield return new WaitForSeconds(1);
@@ -335,13 +335,13 @@ public class Story57 : MonoBehaviour
             if (CameraManager.instance.transform.position.x > 20)
             {
                 byke.transform.localScale = new Vector3(-1, 1, 1);
-                byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(-10, 0);
+                byke.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(-10, 0);
                 check = 2;
             }
         }
         if (check == 2)
         {
-            if (byke.transform.GetChild(0).transform.position.x <= tagetByke.position.x)
+            if (byke.transform.GetChild(0).position.x <= tagetByke.position.x)
             {
                 check = 3;
                 StartCoroutine(DelayStart());
@@ -349,7 +349,7 @@ public class Story57 : MonoBehaviour
         }
         if (check == 4)
         {
-            if (playerGirl.amin.transform.position.x > byke.transform.GetChild(0).transform.position.x)
+            if (playerGirl.amin.transform.position.x > byke.transform.GetChild(0).position.x)
             {
                 check = 5;
                 StartCoroutine(DelayStart());
@@ -358,7 +358,7 @@ public class Story57 : MonoBehaviour
 
         if (check == 5)
         {
-            if (playerBoyByke.amin.transform.position.x > camCheck2.transform.position.x)
+            if (playerBoyByke.amin.transform.position.x > camCheck2.position.x)
             {
 
                 CameraManager.instance.transform.Translate(new Vector3(50 * Time.deltaTime, 0, 0));
@@ -366,14 +366,14 @@ public class Story57 : MonoBehaviour
                 if (CameraManager.instance.transform.position.x > 50)
                 {
                     moto.transform.GetChild(0).localScale = new Vector3(-1, 1, 1);
-                    moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(-10, 0);
+                    moto.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(-10, 0);
                     check = 6;
                 }
             }
         }
         if (check == 6)
         {
-            if (moto.transform.GetChild(0).transform.position.x <= tagetMoto.position.x)
+            if (moto.transform.GetChild(0).position.x <= tagetMoto.position.x)
             {
                 check = 7;
                 StartCoroutine(DelayStart());
@@ -382,7 +382,7 @@ public class Story57 : MonoBehaviour
         }
         if (check == 8)
         {
-            if (playerGirl.amin.transform.position.x > moto.transform.GetChild(0).transform.position.x)
+            if (playerGirl.amin.transform.position.x > moto.transform.GetChild(0).position.x)
             {
                 check = 9;
                 StartCoroutine(DelayStart());
@@ -402,7 +402,7 @@ public class Story57 : MonoBehaviour
         }
         if (check == 11)
         {
-            if (car.transform.GetChild(0).transform.position.x <= tagetCar.position.x)
+            if (car.transform.GetChild(0).position.x <= tagetCar.position.x)
             {
 
                 check = 12;
@@ -413,7 +413,7 @@ public class Story57 : MonoBehaviour
 
         if (check == 13)
         {
-            if (playerGirl.amin.transform.position.x > car.transform.GetChild(0).transform.position.x)
+            if (playerGirl.amin.transform.position.x > car.transform.GetChild(0).position.x)
             {
                 check = 14;
                 StartCoroutine(DelayStart());
@@ -423,7 +423,7 @@ public class Story57 : MonoBehaviour
         if (check == 15)
         {
 
-            if (playerBoyCar.amin.transform.position.x > camCheck4.transform.position.x)
+            if (playerBoyCar.amin.transform.position.x > camCheck4.position.x)
             {
 
                 CameraManager.instance.transform.Translate(new Vector3(50 * Time.deltaTime, 0, 0));
@@ -436,7 +436,7 @@ public class Story57 : MonoBehaviour
         }
         if (check == 16)
         {
-            if (playerBoyCar.amin.transform.position.x > camCheck5.transform.position.x)
+            if (playerBoyCar.amin.transform.position.x > camCheck5.position.x)
             {
 
                 CameraManager.instance.transform.Translate(new Vector3(50 * Time.deltaTime, 0, 0));
@@ -463,22 +463,22 @@ public class Story57 : MonoBehaviour
         if (check == 19)
         {
 
-            if (byke.transform.GetChild(0).transform.position.x >= cau.transform.position.x - 8)
+            if (byke.transform.GetChild(0).position.x >= cau.transform.position.x - 8)
             {
 
-                byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+                byke.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
 
             }
 
 
-            if (moto.transform.GetChild(0).transform.position.x >= cau.transform.position.x - 6)
+            if (moto.transform.GetChild(0).position.x >= cau.transform.position.x - 6)
             {
 
-                moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+                moto.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
             }
 
 
-            if (playerBoyWalk.amin.transform.GetChild(0).transform.position.x >= cau.transform.position.x - 11)
+            if (playerBoyWalk.amin.transform.GetChild(0).position.x >= cau.transform.position.x - 11)
             {
                 playerBoyWalk.amin.SetTrigger("idie");
                 check = 20;

@@ -113,7 +113,7 @@ public class Story59 : MonoBehaviour
     {
         if(check == 0)
         {
-            if(playerBlack.amin.transform.GetChild(0).transform.position.x > playerBlue.amin.transform.GetChild(0).transform.position.x -5f)
+            if(playerBlack.amin.transform.GetChild(0).position.x > playerBlue.amin.transform.GetChild(0).position.x -5f)
             {
                 check = 1;
                 StartCoroutine(DelayStart());
@@ -121,7 +121,7 @@ public class Story59 : MonoBehaviour
         }
         if (check == 2)
         {
-            if (playerBlack.amin.transform.GetChild(0).transform.position.x > playerBlue1.amin.transform.GetChild(0).transform.position.x - 2f)
+            if (playerBlack.amin.transform.GetChild(0).position.x > playerBlue1.amin.transform.GetChild(0).position.x - 2f)
             {
                 check = 3;
                 StartCoroutine(DelayStart());
@@ -129,7 +129,7 @@ public class Story59 : MonoBehaviour
         }
         if (check == 4)
         {
-            if (playerBlack1.amin.transform.GetChild(0).transform.position.x > playerBlue1.amin.transform.GetChild(0).transform.position.x - 3f)
+            if (playerBlack1.amin.transform.GetChild(0).position.x > playerBlue1.amin.transform.GetChild(0).position.x - 3f)
             {
                 check = 5;
                 StartCoroutine(DelayStart());
@@ -137,7 +137,7 @@ public class Story59 : MonoBehaviour
         }
         if (check == 6)
         {
-            if (playerBlack1.amin.transform.GetChild(0).transform.position.x > playerBlue2.amin.transform.GetChild(0).transform.position.x - 4f)
+            if (playerBlack1.amin.transform.GetChild(0).position.x > playerBlue2.amin.transform.GetChild(0).position.x - 4f)
             {
                 check = 7;
                 StartCoroutine(DelayPlay());

@@ -53,8 +53,8 @@ public class Story6 : MonoBehaviour
     }
     public IEnumerator Fart()
     {
-        GameObject f = Instantiate(paticcalFart);
-        f.transform.position = postFart.position;
+        GameObject fart = Instantiate(paticcalFart);
+        fart.transform.position = postFart.position;
         SoundManager.instance.fartShort.Play();
         yield return new WaitForSeconds(5f);
         if(iscall)

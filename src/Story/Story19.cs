@@ -164,8 +164,8 @@ public class Story19: MonoBehaviour
         {
             xaDu.transform.GetChild(1).gameObject.SetActive(true);
             xaDu.transform.GetChild(2).gameObject.SetActive(true);
-            xaDu.transform.GetChild(1).transform.SetParent(null);
-            xaDu.transform.GetChild(1).transform.SetParent(null);
+            xaDu.transform.GetChild(1).SetParent(null);
+            xaDu.transform.GetChild(1).SetParent(null);
             xaDu.SetActive(false);
             yield return new WaitForSeconds(0.1f);
             boy[3].OnDieFocore3D(new Vector3());
@@ -228,7 +228,7 @@ public class Story19: MonoBehaviour
             byke.SetActive(true);
             boy[5].amin.gameObject.SetActive(true);
             boy[5].amin.Play("sitingDriving 19");
-            boy[5].amin.gameObject.transform.Rotate(0,-90,0);
+            boy[5].amin.transform.Rotate(0,-90,0);
             boy[5].GetComponent<CapsuleCollider2D>().enabled = false;
             boy[5].GetComponent<Rigidbody2D>().bodyType=RigidbodyType2D.Kinematic;
 
@@ -238,7 +238,7 @@ public class Story19: MonoBehaviour
             boy[5].transform.localEulerAngles = new Vector3(0,0,-5);
             byke.transform.GetChild(0).GetChild(0).GetComponent<Rigidbody2D>().velocity=new Vector2(20,0);
             byke.transform.GetChild(0).GetChild(1).GetComponent<Rigidbody2D>().velocity=new Vector2(20,0);
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(20,0);
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(20,0);
 
         }
         if (check == 25)
@@ -284,7 +284,7 @@ public class Story19: MonoBehaviour
             car.transform.GetChild(0).GetChild(2).GetChild(1).GetComponent<Rigidbody2D>().velocity=new Vector2(15,0);
             car.transform.GetChild(0).GetChild(2).GetChild(2).GetComponent<Rigidbody2D>().velocity=new Vector2(15,0);
             car.transform.GetChild(0).GetChild(2).GetChild(3).GetComponent<Rigidbody2D>().velocity=new Vector2(15,0);
-            car.transform.GetChild(0).GetChild(2).transform.SetParent(null);
+            car.transform.GetChild(0).GetChild(2).SetParent(null);
             car.SetActive(false);
             boy[7].amin.gameObject.SetActive(true);
             boy[7].Turning(90);
@@ -313,15 +313,15 @@ public class Story19: MonoBehaviour
             yield return new WaitForSeconds(1.5f);
             check = 31;
             boy[7].amin.gameObject.AddComponent<EnamyIK>();
-            boy[7].amin.gameObject.GetComponent<EnamyIK>().handValue = 1;
-            boy[7].amin.gameObject.GetComponent<EnamyIK>().leftHand = tagetIK;
+            boy[7].amin.GetComponent<EnamyIK>().handValue = 1;
+            boy[7].amin.GetComponent<EnamyIK>().leftHand = tagetIK;
             yield return new WaitForSeconds(0.2f);
             love.SetActive(true);
             girl.Turning(-90);
             girl.transform.Translate(0,-0.03f,0);
             girl.amin.gameObject.AddComponent<EnamyIK>();
-            girl.amin.gameObject.GetComponent<EnamyIK>().handValue = 1;
-            girl.amin.gameObject.GetComponent<EnamyIK>().leftHand = tagetIK;
+            girl.amin.GetComponent<EnamyIK>().handValue = 1;
+            girl.amin.GetComponent<EnamyIK>().leftHand = tagetIK;
             boy[7].amin.transform.position = new Vector3(boy[7].amin.transform.position.x,boy[7].amin.transform.position.y,girl.amin.transform.position.z);
             yield return new WaitForSeconds(1.5f);
             boy[7].icon.GetComponent<Icon>().Loadicon("loveone");
@@ -356,8 +356,8 @@ public class Story19: MonoBehaviour
             yield return new WaitForSeconds(1.5f);
             love.SetActive(false);
             girl.icon.GetComponent<Icon>().Loadicon("buon");
-            girl.amin.gameObject.GetComponent<EnamyIK>().enabled = false;
-            boy[7].amin.gameObject.GetComponent<EnamyIK>().enabled = false;
+            girl.amin.GetComponent<EnamyIK>().enabled = false;
+            boy[7].amin.GetComponent<EnamyIK>().enabled = false;
             girl.Turning(90);
             girl.amin.SetFloat("Blend", 3);
             yield return new WaitForSeconds(0.5f);
@@ -442,7 +442,7 @@ public class Story19: MonoBehaviour
 
         if (check == 5)
         {
-            if (boy[0].amin.transform.GetChild(1).transform.position.y < tagetStopClib.position.y)
+            if (boy[0].amin.transform.GetChild(1).position.y < tagetStopClib.position.y)
             {
                 check = 6;
                 StartCoroutine(DelayStart());
@@ -451,7 +451,7 @@ public class Story19: MonoBehaviour
 
         if (check == 6)
         {
-            if (boy[1].amin.transform.GetChild(1).transform.position.x > tagetStopClib.position.x - 7)
+            if (boy[1].amin.transform.GetChild(1).position.x > tagetStopClib.position.x - 7)
             {
                 check = 7;
                 StartCoroutine(DelayStart());
@@ -467,9 +467,9 @@ public class Story19: MonoBehaviour
         {
             xaDu.transform.position = new Vector3(xaDu.transform.position.x, xaDu.transform.position.y,
                 boy[1].amin.transform.position.z);
-            boy[1].amin.transform.transform.position = new Vector3(xaDu.transform.GetChild(0).position.x,
+            boy[1].amin.transform.position = new Vector3(xaDu.transform.GetChild(0).position.x,
                 xaDu.transform.GetChild(0).position.y - 2, xaDu.transform.GetChild(0).position.y);
-            if (boy[1].amin.transform.GetChild(1).transform.position.x > tagetStopClib.position.x)
+            if (boy[1].amin.transform.GetChild(1).position.x > tagetStopClib.position.x)
             {
                 check = 9;
                 StartCoroutine(DelayStart());
@@ -482,7 +482,7 @@ public class Story19: MonoBehaviour
         }
         if (check == 10)
         {
-            if (boy[2].amin.transform.GetChild(1).transform.position.x > tagetStopClib.position.x - 11)
+            if (boy[2].amin.transform.GetChild(1).position.x > tagetStopClib.position.x - 11)
             {
                 check = 11;
                 StartCoroutine(DelayStart());
@@ -492,12 +492,12 @@ public class Story19: MonoBehaviour
         {
             xaDonDai.transform.position = new Vector3(xaDonDai.transform.position.x, xaDonDai.transform.position.y,
                 boy[2].amin.transform.position.z);
-            boy[2].amin.transform.transform.position = new Vector3(xaDonDai.transform.GetChild(0).position.x,
+            boy[2].amin.transform.position = new Vector3(xaDonDai.transform.GetChild(0).position.x,
                 xaDonDai.transform.GetChild(0).position.y - 2, xaDonDai.transform.GetChild(0).position.y);
         }
         if (check == 13)
         {
-            if (boy[2].amin.transform.GetChild(1).transform.position.y < tagetStopClib.position.y)
+            if (boy[2].amin.transform.GetChild(1).position.y < tagetStopClib.position.y)
             {
                 check = 14;
                 StartCoroutine(DelayStart());
@@ -505,7 +505,7 @@ public class Story19: MonoBehaviour
         }
         if (check == 14)
         {
-            if (boy[3].amin.transform.GetChild(1).transform.position.x > tagetStopClib.position.x - 2)
+            if (boy[3].amin.transform.GetChild(1).position.x > tagetStopClib.position.x - 2)
             {
                 check = 15;
                 boy[3].amin.SetFloat("Blend",2);
@@ -514,7 +514,7 @@ public class Story19: MonoBehaviour
         if (check == 15)
         {
             boy[3].transform.Translate(0,0.3f*Time.deltaTime,0);
-            if (boy[3].amin.transform.GetChild(1).transform.position.x > tagetStopClib.position.x)
+            if (boy[3].amin.transform.GetChild(1).position.x > tagetStopClib.position.x)
             {
                 check = 16;
                 StartCoroutine(DelayStart());
@@ -522,7 +522,7 @@ public class Story19: MonoBehaviour
         }
         if (check == 16)
         {
-            if (boy[3].amin.transform.GetChild(1).transform.position.y < tagetStopClib.position.y)
+            if (boy[3].amin.transform.GetChild(1).position.y < tagetStopClib.position.y)
             {
                 check = 17;
                 StartCoroutine(DelayStart());
@@ -533,7 +533,7 @@ public class Story19: MonoBehaviour
         if (check == 17)
         {
             bapBenh.transform.position = boy[4].amin.GetBoneTransform(HumanBodyBones.LeftHand).position;
-            if (boy[4].amin.transform.GetChild(1).transform.position.x > tagetStop.position.x)
+            if (boy[4].amin.transform.GetChild(1).position.x > tagetStop.position.x)
             {
                 check = 18;
                 StartCoroutine(DelayStart());
@@ -543,7 +543,7 @@ public class Story19: MonoBehaviour
         if (check == 19)
         {
             rock.transform.position = boy[4].amin.GetBoneTransform(HumanBodyBones.LeftHand).position;
-            if (boy[4].amin.transform.GetChild(1).transform.position.x > tagetStop.position.x - 1.9f)
+            if (boy[4].amin.transform.GetChild(1).position.x > tagetStop.position.x - 1.9f)
             {
                 check = 20;
                 StartCoroutine(DelayStart());
@@ -558,8 +558,8 @@ public class Story19: MonoBehaviour
         if (check == 22)
         {
             boy[4].transform.Translate(7*Time.deltaTime,18*Time.deltaTime,0);
-            if (boy[4].amin.transform.GetChild(1).transform.position.x >
-                girl.amin.transform.GetChild(1).transform.position.x)
+            if (boy[4].amin.transform.GetChild(1).position.x >
+                girl.amin.transform.GetChild(1).position.x)
             {
                 check = 23;
                 StartCoroutine(DelayStart());
@@ -568,8 +568,8 @@ public class Story19: MonoBehaviour
 
         if (check == 23)
         {
-            if (boy[4].amin.transform.GetChild(1).transform.position.y <
-                girl.amin.transform.GetChild(1).transform.position.y - 0.1f)
+            if (boy[4].amin.transform.GetChild(1).position.y <
+                girl.amin.transform.GetChild(1).position.y - 0.1f)
             {
                 check = 24;
                 StartCoroutine(DelayStart());
@@ -578,7 +578,7 @@ public class Story19: MonoBehaviour
 
         if (check == 24)
         {
-            if (boy[5].amin.transform.GetChild(1).transform.position.x > tagetStopClib.position.x - 1)
+            if (boy[5].amin.transform.GetChild(1).position.x > tagetStopClib.position.x - 1)
             {
                 check = 25;
                 StartCoroutine(DelayStart());
@@ -587,7 +587,7 @@ public class Story19: MonoBehaviour
 
         if (check == 25)
         {
-            if (boy[5].amin.transform.GetChild(1).transform.position.x > tagetStopClib.position.x)
+            if (boy[5].amin.transform.GetChild(1).position.x > tagetStopClib.position.x)
             {
                 check = 26;
                 StartCoroutine(DelayStart());
@@ -596,7 +596,7 @@ public class Story19: MonoBehaviour
 
         if (check == 26)
         {
-            if (boy[6].amin.transform.GetChild(1).transform.position.x > tagetStop.position.x - 20)
+            if (boy[6].amin.transform.GetChild(1).position.x > tagetStop.position.x - 20)
             {
                 check = 27;
                 SoundManager.instance.CarCrash.Play();
@@ -604,7 +604,7 @@ public class Story19: MonoBehaviour
         }
         if (check == 27)
         {
-            if (boy[6].amin.transform.GetChild(1).transform.position.x >
+            if (boy[6].amin.transform.GetChild(1).position.x >
                 tagetStopClib.position.x - 1)
             {
                 check = 28;
@@ -615,7 +615,7 @@ public class Story19: MonoBehaviour
         if (check == 28)
         {
             cauCam.transform.position = boy[7].amin.GetBoneTransform(HumanBodyBones.LeftHand).position;
-            if (boy[7].amin.transform.GetChild(1).transform.position.x > tagetStopClib.position.x-5)
+            if (boy[7].amin.transform.GetChild(1).position.x > tagetStopClib.position.x-5)
             {
                 check = 29;
                 StartCoroutine(DelayStart());
@@ -639,7 +639,7 @@ public class Story19: MonoBehaviour
 
         if (check == 32)
         {
-            if (boy[8].amin.transform.GetChild(1).transform.position.x > tagetStop.position.x)
+            if (boy[8].amin.transform.GetChild(1).position.x > tagetStop.position.x)
             {
                 check = 33;
                 StartCoroutine(DelayStart());
@@ -653,7 +653,7 @@ public class Story19: MonoBehaviour
 
         if (check == 34)
         {
-            if (rock.transform.position.x > boy[7].amin.transform.GetChild(1).transform.position.x - 0.1f)
+            if (rock.transform.position.x > boy[7].amin.transform.GetChild(1).position.x - 0.1f)
             {
                 check = 35;
                 StartCoroutine(DelayStart());
@@ -662,7 +662,7 @@ public class Story19: MonoBehaviour
 
         if (check == 36)
         {
-            if (boy[8].amin.transform.GetChild(1).transform.position.x > tagetStopClib.position.x - 4.5f)
+            if (boy[8].amin.transform.GetChild(1).position.x > tagetStopClib.position.x - 4.5f)
             {
                 check = 37;
                 boy[8].amin.SetFloat("Blend", 2);

@@ -376,10 +376,10 @@ public class Story15 : MonoBehaviour
             {
                 nem = 3;
                 postTui = tui.transform.GetChild(0).position;
-                postDich.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(3, 5);
-                tui.gameObject.transform.GetChild(0).gameObject.AddComponent<Rigidbody2D>();;
-                tui.gameObject.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(-2, 4);
-                tui.gameObject.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().angularVelocity = -500;
+                postDich.GetComponent<Rigidbody2D>().velocity = new Vector2(3, 5);
+                tui.transform.GetChild(0).gameObject.AddComponent<Rigidbody2D>();;
+                tui.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(-2, 4);
+                tui.transform.GetChild(0).GetComponent<Rigidbody2D>().angularVelocity = -500;
                 enamyTrom.amin.SetTrigger("die");
                 SoundManager.instance.hitFight.Play();
                 enamyTrom.Ondie();
@@ -396,7 +396,7 @@ public class Story15 : MonoBehaviour
         }
         if (check == 28)
         {
-            if(enamyDuoi.amin.transform.position.x> tui.gameObject.transform.GetChild(0).position.x)
+            if(enamyDuoi.amin.transform.position.x> tui.transform.GetChild(0).position.x)
             {
                 check = 29;
                 nem = 4;
@@ -406,8 +406,8 @@ public class Story15 : MonoBehaviour
                 enamyGirl.amin.SetFloat("Blend", 1f);
                 enamyGirl.Run(true);
                 tui.transform.GetChild(0).position = postTui;
-                tui.transform.GetChild(0).transform.eulerAngles = new Vector3(0, 0, 0);
-                Destroy(tui.gameObject.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>());
+                tui.transform.GetChild(0).eulerAngles = new Vector3(0, 0, 0);
+                Destroy(tui.transform.GetChild(0).GetComponent<Rigidbody2D>());
             }
         }
         if(check == 29)
@@ -438,8 +438,8 @@ public class Story15 : MonoBehaviour
         yield return new WaitForSeconds(1f);
         nem = 2;
         postDich.gameObject.AddComponent<Rigidbody2D>();
-        postDich.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(25, 2);
-        postDich.gameObject.GetComponent<Rigidbody2D>().angularVelocity = 500;
+        postDich.GetComponent<Rigidbody2D>().velocity = new Vector2(25, 2);
+        postDich.GetComponent<Rigidbody2D>().angularVelocity = 500;
     }
     IEnumerator DelayWaiting(float timeDelay , int valueChange)
     {

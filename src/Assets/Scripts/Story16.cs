@@ -109,19 +109,19 @@ public class Story16 : MonoBehaviour
             enamyBoy.amin.SetInteger("16check", 2);
             yield return new WaitForSeconds(1f);
             tagetBCGirl.gameObject.AddComponent<Rigidbody2D>();
-            tagetBCGirl.gameObject.GetComponent<Rigidbody2D>().mass = 3;
-            tagetBCGirl.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(20, 2.5f);
-            tagetBCGirl.gameObject.GetComponent<Rigidbody2D>().angularVelocity = 500;
+            tagetBCGirl.GetComponent<Rigidbody2D>().mass = 3;
+            tagetBCGirl.GetComponent<Rigidbody2D>().velocity = new Vector2(20, 2.5f);
+            tagetBCGirl.GetComponent<Rigidbody2D>().angularVelocity = 500;
             checkNem = 2;
             check = 9;
         }
         if (check==10)
         {
             SoundManager.instance.hitFight.Play();
-            boxRb.transform.GetChild(0).GetChild(0).GetChild(0).gameObject.AddComponent<Rigidbody2D>();
-            boxRb.transform.GetChild(0).GetChild(0).GetChild(1).gameObject.AddComponent<Rigidbody2D>();
-            boxRb.transform.GetChild(1).gameObject.AddComponent<Rigidbody2D>();
-            boxRb.transform.GetChild(2).gameObject.AddComponent<Rigidbody2D>();
+            boxRb.GetChild(0).GetChild(0).GetChild(0).gameObject.AddComponent<Rigidbody2D>();
+            boxRb.GetChild(0).GetChild(0).GetChild(1).gameObject.AddComponent<Rigidbody2D>();
+            boxRb.GetChild(1).gameObject.AddComponent<Rigidbody2D>();
+            boxRb.GetChild(2).gameObject.AddComponent<Rigidbody2D>();
             yield return new WaitForSeconds(0.04f);
             enamyBoy.BackPlayerToPosAminXY();
             enamyBoy.Ondie();

@@ -55,7 +55,7 @@ public class Story17 : MonoBehaviour
     {
         yield return new WaitForSeconds(time);
         SoundManager.instance.woodHit.Play();
-        GameObject eff = Instantiate(efct, tageton.transform.position, this.transform.rotation);
+        GameObject eff = Instantiate(efct, tageton.position, this.transform.rotation);
         eff.SetActive(true);
         Destroy(eff, 1f);
         if (iscall)
@@ -78,7 +78,7 @@ public class Story17 : MonoBehaviour
     {
         if(check ==1)
         {
-            if(enamy1.amin.transform.GetChild(1).transform.position.y < checkDie.position.y)
+            if(enamy1.amin.transform.GetChild(1).position.y < checkDie.position.y)
             {
                 enamy1.ShowDP3D();
                 SoundManager.instance.hitFight.Play();

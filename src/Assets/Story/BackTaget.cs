@@ -14,9 +14,9 @@ public class BackTaget : MonoBehaviour
     // Update is called once per frame
     public void Update()
     {
-        if(amins.transform.position.x> postTaget.transform.position.x)
+        if(amins.transform.position.x> postTaget.position.x)
         {
-            amins.transform.position = new Vector3(postBack.transform.position.x, amins.transform.position.y, postBack.transform.position.z);
+            amins.transform.position = new Vector3(postBack.position.x, amins.transform.position.y, postBack.position.z);
         }
     }
 }

@@ -23,7 +23,7 @@ public class QuanDanhNhau : MonoBehaviour
             
             if (isBlack)
             {
-                if (ami.transform.position.x > taget.transform.position.x + Random.Range(-2f, 2f))
+                if (ami.transform.position.x > taget.position.x + Random.Range(-2f, 2f))
                 {
                     call = false;
                    
@@ -40,7 +40,7 @@ public class QuanDanhNhau : MonoBehaviour
             }
             else
             {
-                if (ami.transform.position.x < taget.transform.position.x + Random.Range(-2f, 2f))
+                if (ami.transform.position.x < taget.position.x + Random.Range(-2f, 2f))
                 {
                     call = false;
 
@@ -70,7 +70,7 @@ public class QuanDanhNhau : MonoBehaviour
         int ran = Random.Range(0, 5);
         float value = 0;
         float delay = 0;
-        string v = "jump";
+        string trigger = "jump";
         if(ran == 0)
         {
             value = 8;
@@ -78,7 +78,7 @@ public class QuanDanhNhau : MonoBehaviour
         }
         if (ran == 1)
         {
-            v = "kick";
+            trigger = "kick";
             delay = 1.3f;
             value = 0.25f;
         }
@@ -97,7 +97,7 @@ public class QuanDanhNhau : MonoBehaviour
             delay = 1.8f;
             value = 11;
         }
-        GetComponent<Playerlv3>().amin.SetTrigger(v);
+        GetComponent<Playerlv3>().amin.SetTrigger(trigger);
         GetComponent<Playerlv3>().amin.SetFloat("Blend",value);
         yield return new WaitForSeconds(delay);
         GetComponent<AudioSource>().Play();

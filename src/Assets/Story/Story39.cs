@@ -91,7 +91,7 @@ public class Story39 : MonoBehaviour
             enamy3.OnDieFocore3D(new Vector3(0, 0, 0));
             enamy3.ShowDP3D();
             sword.transform.GetChild(0).gameObject.AddComponent<Rigidbody>();
-            sword.transform.GetChild(0).transform.SetParent(null);
+            sword.transform.GetChild(0).SetParent(null);
             boyMain.amin.SetInteger("check", 0);
             yield return new WaitForSeconds(1f);
             boyMain.amin.SetTrigger("walking");

@@ -37,7 +37,7 @@ public class Story4 : MonoBehaviour
             yield return new WaitForSeconds(3);
             wcBoyTuc.GetComponent<Playerlv3>().amin.SetTrigger("run");
             wcBoyTuc.GetComponent<Playerlv3>().amin.SetFloat("Blend", 1);
-            wcBoyTuc.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, 90, 0);
+            wcBoyTuc.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, 90, 0);
             check = 1;
         }
         if (check == 2)
@@ -71,7 +71,7 @@ public class Story4 : MonoBehaviour
             yield return new WaitForSeconds(1);
             wcBoyTuc.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("tuc");
             yield return new WaitForSeconds(1);
-            wcBoyTuc.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, -90, 0);
+            wcBoyTuc.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, -90, 0);
 
             yield return new WaitForSeconds(1);
             wcBoyTuc.GetComponent<Playerlv3>().amin.SetFloat("Blend", 0.25f);
@@ -98,7 +98,7 @@ public class Story4 : MonoBehaviour
             wcBoy.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("0");
             yield return new WaitForSeconds(1);
             wcBoyTuc.GetComponent<Playerlv3>().amin.SetTrigger("idie");
-            wcBoyTuc.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
+            wcBoyTuc.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, 180, 0);
             wcBoyTuc.GetComponent<Playerlv3>().amin.SetFloat("Blend",0.5f);
             
         }
@@ -107,7 +107,7 @@ public class Story4 : MonoBehaviour
     {
         if(check == 1)
         {
-            if (wcBoyTuc.GetComponent<Playerlv3>().amin.transform.position.x >= checkRun.transform.position.x)
+            if (wcBoyTuc.GetComponent<Playerlv3>().amin.transform.position.x >= checkRun.position.x)
             {
                 check = 2;
                 StartCoroutine(DelayStart());
@@ -115,7 +115,7 @@ public class Story4 : MonoBehaviour
         }
         if(check == 3)
         {
-            if (wcBoyTuc.GetComponent<Playerlv3>().amin.transform.position.x <= checkRun.transform.position.x - 4)
+            if (wcBoyTuc.GetComponent<Playerlv3>().amin.transform.position.x <= checkRun.position.x - 4)
             {
                 check = 4;
                 StartCoroutine(DelayPlay());

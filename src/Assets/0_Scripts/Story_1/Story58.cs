@@ -43,11 +43,11 @@ public class Story58 : MonoBehaviour
 
             playerBoyWalk.OnWaking(true);
             playerBoyWalk.amin.gameObject.AddComponent<EnamyIK>();
-            playerBoyWalk.amin.gameObject.GetComponent<EnamyIK>().handValue = 1.0f;
-            playerBoyWalk.amin.gameObject.GetComponent<EnamyIK>().leftHand = tagetIK;
+            playerBoyWalk.amin.GetComponent<EnamyIK>().handValue = 1.0f;
+            playerBoyWalk.amin.GetComponent<EnamyIK>().leftHand = tagetIK;
             playerGirl.amin.gameObject.AddComponent<EnamyIK>();
-            playerGirl.amin.gameObject.GetComponent<EnamyIK>().handValue = 1.0f;
-            playerGirl.amin.gameObject.GetComponent<EnamyIK>().rightHand = tagetIK;
+            playerGirl.amin.GetComponent<EnamyIK>().handValue = 1.0f;
+            playerGirl.amin.GetComponent<EnamyIK>().rightHand = tagetIK;
 
 
             SoundManager.instance.sadLoveStory.loop = true;
@@ -59,7 +59,7 @@ public class Story58 : MonoBehaviour
             playerBoyByke.amin.SetFloat("Blend", 0.25f);
             playerBoyByke.amin.SetTrigger("sitdown");
 
-            playerBoyByke.amin.gameObject.transform.Rotate(0.0f, -90f, 0.0f);
+            playerBoyByke.amin.transform.Rotate(0.0f, -90f, 0.0f);
             playerBoyByke.GetComponent<CapsuleCollider2D>().enabled = false;
             playerBoyByke.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
             playerBoyByke.transform.SetParent(byke.transform.GetChild(0));
@@ -71,7 +71,7 @@ public class Story58 : MonoBehaviour
             playerBoyMoto.amin.SetFloat("Blend", 0.25f);
             playerBoyMoto.amin.SetTrigger("sitdown");
 
-            playerBoyMoto.amin.gameObject.transform.Rotate(0.0f, -90f, 0.0f);
+            playerBoyMoto.amin.transform.Rotate(0.0f, -90f, 0.0f);
             playerBoyMoto.GetComponent<CapsuleCollider2D>().enabled = false;
             playerBoyMoto.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
             playerBoyMoto.transform.SetParent(moto.transform.GetChild(0));
@@ -94,7 +94,7 @@ public class Story58 : MonoBehaviour
 
         if (check == 3)
         {
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
             playerGirl.amin.enabled = false;
             playerBoyWalk.amin.enabled = false;
 
@@ -110,8 +110,8 @@ public class Story58 : MonoBehaviour
             yield return new WaitForSeconds(1.0f);
             playerBoyWalk.icon.GetComponent<Icon>().Loadicon("het");
 
-            Destroy(playerGirl.amin.gameObject.GetComponent<EnamyIK>());
-            Destroy(playerBoyWalk.amin.gameObject.GetComponent<EnamyIK>());
+            Destroy(playerGirl.amin.GetComponent<EnamyIK>());
+            Destroy(playerBoyWalk.amin.GetComponent<EnamyIK>());
             playerGirl.amin.enabled = true;
             playerBoyWalk.amin.enabled = true;
             playerBoyWalk.amin.SetTrigger("idie");
@@ -133,9 +133,9 @@ public class Story58 : MonoBehaviour
 
             playerBoyByke.icon.GetComponent<Icon>().Loadicon("0");
             playerBoyWalk.amin.SetFloat("Blend", 4.0f);
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
             byke.transform.GetChild(0).localScale = new Vector3(-1.0f, 1.0f, 1.0f);
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(10.0f,0.0f);
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(10.0f,0.0f);
 
 
         }
@@ -143,8 +143,8 @@ public class Story58 : MonoBehaviour
 
         if (check == 7)
         {
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
-            moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+            moto.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
             playerBoyMoto.CreateIcon();
             yield return new WaitForSeconds(0.1f);
             playerBoyMoto.icon.GetComponent<Icon>().Loadicon("love");
@@ -169,21 +169,21 @@ public class Story58 : MonoBehaviour
             playerGirl.icon.GetComponent<Icon>().Loadicon("0");
 
             playerBoyMoto.icon.GetComponent<Icon>().Loadicon("0");
-            moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            moto.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
             moto.transform.GetChild(0).localScale = new Vector3(1.0f, 1.0f, 1.0f);
-            moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(10.0f, 0.0f);
+            moto.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(10.0f, 0.0f);
             check = 10;
         }
         if (check == 11)
         {
             yield return new WaitForSeconds(2.0f);
             car.transform.GetChild(0).localScale = new Vector3(-1.0f, 1.0f, 1.0f);
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(-10.0f, 0.0f);
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(-10.0f, 0.0f);
         }
         if (check == 12)
         {
-            moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+            moto.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
             playerBoyCar.CreateIcon();
             yield return new WaitForSeconds(0.1f);
             playerBoyCar.icon.GetComponent<Icon>().Loadicon("love");
@@ -211,9 +211,9 @@ public class Story58 : MonoBehaviour
             playerGirl.icon.GetComponent<Icon>().Loadicon("0");
 
             playerBoyCar.icon.GetComponent<Icon>().Loadicon("0");
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
             car.transform.GetChild(0).localScale = new Vector3(1.0f, 1.0f, 1.0f);
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(10.0f, 0.0f);
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(10.0f, 0.0f);
             check = 15;
             
 
@@ -223,7 +223,7 @@ public class Story58 : MonoBehaviour
             cau.transform.GetChild(0).gameObject.AddComponent<Rigidbody2D>();
             cau.transform.GetChild(1).gameObject.AddComponent<Rigidbody2D>();
             yield return new WaitForSeconds(0.62f);
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
             playerBoyCar.Ondie();
             playerBoyCar.ShowDP3D();
             playerBoyCar.OnDieFocore3D(new Vector3(3.0f,0.0f,0.0f));
@@ -233,19 +233,19 @@ public class Story58 : MonoBehaviour
             yield return new WaitForSeconds(1.0f);
             playerGirl.amin.SetFloat("Blend", 0.14f);
             playerGirl.icon.GetComponent<Icon>().MakeText("Help me... !");
-            playerBoyWalk.amin.transform.position = new Vector3(cau.transform.position.x - 25, playerBoyWalk.transform.GetChild(0).transform.position.y, moto.transform.GetChild(0).position.z);
+            playerBoyWalk.amin.transform.position = new Vector3(cau.transform.position.x - 25, playerBoyWalk.transform.GetChild(0).position.y, moto.transform.GetChild(0).position.z);
             playerBoyWalk.amin.SetFloat("Blend", 0.0f);
             playerBoyWalk.OnWaking(true);
 
-            byke.transform.GetChild(0).transform.position = new Vector3(cau.transform.position.x - 22, byke.transform.GetChild(0).transform.position.y, moto.transform.GetChild(0).position.z);
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            byke.transform.GetChild(0).position = new Vector3(cau.transform.position.x - 22, byke.transform.GetChild(0).position.y, moto.transform.GetChild(0).position.z);
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
             byke.transform.GetChild(0).localScale = new Vector3(-1.0f, 1.0f, 1.0f);
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(10.0f, 0.0f);
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(10.0f, 0.0f);
 
-            moto.transform.GetChild(0).transform.position = new Vector3(cau.transform.position.x - 15, moto.transform.GetChild(0).transform.position.y, moto.transform.GetChild(0).position.z);
-            moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            moto.transform.GetChild(0).position = new Vector3(cau.transform.position.x - 15, moto.transform.GetChild(0).position.y, moto.transform.GetChild(0).position.z);
+            moto.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
             moto.transform.GetChild(0).localScale = new Vector3(1.0f, 1.0f, 1.0f);
-            moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(10.0f, 0.0f);
+            moto.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(10.0f, 0.0f);
 
             check = 19;
         }
@@ -288,7 +288,7 @@ public class Story58 : MonoBehaviour
             playerBoyByke.amin.SetTrigger("push");
             playerBoyByke.amin.SetFloat("Blend", 0.0f);
             yield return new WaitForSeconds(0.3f);
-            moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            moto.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
             moto.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(9.0f, 0.0f);
             yield return new WaitForSeconds(0.3f);
             Uimanager.instance.timedelay = 30.0f;
@@ -397,13 +397,13 @@ public class Story58 : MonoBehaviour
             if (CameraManager.instance.transform.position.x > 20f)
             {
                 byke.transform.localScale = new Vector3(-1.0f, 1.0f, 1.0f);
-                byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(-10.0f, 0.0f);
+                byke.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(-10.0f, 0.0f);
                 check = 2;
             }
         }
         if (check == 2)
         {
-            if (byke.transform.GetChild(0).transform.position.x <= tagetByke.position.x)
+            if (byke.transform.GetChild(0).position.x <= tagetByke.position.x)
             {
                 check = 3;
                 StartCoroutine(DelayStart());
@@ -411,7 +411,7 @@ public class Story58 : MonoBehaviour
         }
         if (check == 4)
         {
-            if (playerGirl.amin.transform.position.x > byke.transform.GetChild(0).transform.position.x)
+            if (playerGirl.amin.transform.position.x > byke.transform.GetChild(0).position.x)
             {
                 check = 5;
                 StartCoroutine(DelayStart());
@@ -427,14 +427,14 @@ public class Story58 : MonoBehaviour
                 if (CameraManager.instance.transform.position.x > 50f)
                 {
                     moto.transform.GetChild(0).localScale = new Vector3(-1.0f, 1.0f, 1.0f);
-                    moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(-10.0f, 0.0f);
+                    moto.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(-10.0f, 0.0f);
                     check = 6;
                 }
             }
         }
         if (check == 6)
         {
-            if (moto.transform.GetChild(0).transform.position.x <= tagetMoto.position.x)
+            if (moto.transform.GetChild(0).position.x <= tagetMoto.position.x)
             {
                 check = 7;
                 StartCoroutine(DelayStart());
@@ -461,7 +461,7 @@ public class Story58 : MonoBehaviour
         }
         if(check == 11)
         {
-            if(car.transform.GetChild(0).transform.position.x <= tagetCar.position.x)
+            if(car.transform.GetChild(0).position.x <= tagetCar.position.x)
             {
                 check = 12;
                 StartCoroutine(DelayStart());
@@ -469,7 +469,7 @@ public class Story58 : MonoBehaviour
         }
         if (check == 13)
         {
-            if (playerGirl.amin.transform.position.x > car.transform.GetChild(0).transform.position.x)
+            if (playerGirl.amin.transform.position.x > car.transform.GetChild(0).position.x)
             {
                 check = 14;
                 StartCoroutine(DelayStart());
@@ -509,15 +509,15 @@ public class Story58 : MonoBehaviour
         }
         if(check == 19)
         {
-            if(byke.transform.GetChild(0).transform.position.x >= cau.transform.position.x-8f)
+            if(byke.transform.GetChild(0).position.x >= cau.transform.position.x-8f)
             {
-                byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+                byke.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
             }
-            if(moto.transform.GetChild(0).transform.position.x >= cau.transform.position.x-6f)
+            if(moto.transform.GetChild(0).position.x >= cau.transform.position.x-6f)
             {
-                moto.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+                moto.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
             }
-            if(playerBoyWalk.amin.transform.GetChild(0).transform.position.x >= cau.transform.position.x-11f)
+            if(playerBoyWalk.amin.transform.GetChild(0).position.x >= cau.transform.position.x-11f)
             {
                 playerBoyWalk.amin.SetTrigger("idie");
                 check = 20;
@@ -530,7 +530,7 @@ public class Story58 : MonoBehaviour
             day.transform.GetChild(1).position = Vector3.MoveTowards(day.transform.GetChild(1).position, car.transform.GetChild(0).position, 15 * Time.deltaTime);
             if(day.transform.GetChild(1).position == car.transform.GetChild(0).position)
             {
-                day.transform.GetChild(1).transform.SetParent(car.transform.GetChild(0));
+                day.transform.GetChild(1).SetParent(car.transform.GetChild(0));
                 check = 22;
             }
         }

@@ -40,18 +40,18 @@ public class Story36 : MonoBehaviour
         if (check == 1)
         {
             dBoy1.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-            dBoy1.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
+            dBoy1.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, 180, 0);
             dBoy1.GetComponent<Playerlv3>().amin.transform.Translate(0, -0.1f, 0);
 
 
             dGirl1.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-            dGirl1.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
+            dGirl1.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, 180, 0);
             dGirl1.GetComponent<Playerlv3>().amin.transform.Translate(-0.4f, -0.1f, 0);
 
             yield return new WaitForSeconds(1);
             dGirl1.GetComponent<Playerlv3>().amin.SetFloat("Blend", 0.5f);
-            dGirl1.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, 0, -11);
-            dBoy1.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, 0, 8);
+            dGirl1.GetComponent<Playerlv3>().amin.transform.Rotate(0, 0, -11);
+            dBoy1.GetComponent<Playerlv3>().amin.transform.Rotate(0, 0, 8);
             loveEffct1.SetActive(true);
             yield return new WaitForSeconds(1.5f);
             mainPlayer.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("liec");
@@ -63,7 +63,7 @@ public class Story36 : MonoBehaviour
         if (check == 3)
         {
             mainPlayer.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-            mainPlayer.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
+            mainPlayer.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, 180, 0);
             mainPlayer.GetComponent<Playerlv3>().amin.transform.Translate(0, -0.1f, 0);
             yield return new WaitForSeconds(1f);
             mainPlayer.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("fa");
@@ -74,7 +74,7 @@ public class Story36 : MonoBehaviour
         if (check == 5)
         {
             dGirl2.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-            dGirl2.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
+            dGirl2.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, 180, 0);
             dGirl2.GetComponent<Playerlv3>().amin.transform.Translate(0, -0.1f, 0);
             yield return new WaitForSeconds(1.5f);
             mainPlayer.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("cuoi");
@@ -90,7 +90,7 @@ public class Story36 : MonoBehaviour
         if (check == 7)
         {
             dBoy2.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-            dBoy2.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
+            dBoy2.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, 180, 0);
             dBoy2.GetComponent<Playerlv3>().amin.transform.Translate(0, -0.1f, 0);
             yield return new WaitForSeconds(1.5f);
             dBoy2.CreateIcon();
@@ -99,7 +99,7 @@ public class Story36 : MonoBehaviour
             dGirl2.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("cuoi");
             yield return new WaitForSeconds(1.5f);
             dBoy2.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("love");
-            dBoy2.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, 165, 0);
+            dBoy2.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, 165, 0);
             yield return new WaitForSeconds(1.5f);
             dGirl2.GetComponent<Playerlv3>().transform.Translate(-0.2f, 0, 0);
             dBoy2.GetComponent<Playerlv3>().transform.Translate(0.2f, 0, 0);
@@ -167,7 +167,7 @@ public class Story36 : MonoBehaviour
         
         if(check == 0)
         {
-            if (dBoy1.amin.transform.GetChild(1).transform.position.x <= tagetGhe1.position.x + 0.2f)
+            if (dBoy1.amin.transform.GetChild(1).position.x <= tagetGhe1.position.x + 0.2f)
             {
                 check = 1;
                 StartCoroutine(DelayStart());
@@ -175,7 +175,7 @@ public class Story36 : MonoBehaviour
         }
         if (check == 2)
         {
-            if (mainPlayer.amin.transform.GetChild(1).transform.position.x <= tagetGhe2.position.x)
+            if (mainPlayer.amin.transform.GetChild(1).position.x <= tagetGhe2.position.x)
             {
                 check = 3;
                 StartCoroutine(DelayStart());
@@ -183,7 +183,7 @@ public class Story36 : MonoBehaviour
         }
         if (check == 4)
         {
-            if (dGirl2.amin.transform.GetChild(1).transform.position.x >= tagetGhe2.position.x + 1.6f)
+            if (dGirl2.amin.transform.GetChild(1).position.x >= tagetGhe2.position.x + 1.6f)
             {
                 check = 5;
                 StartCoroutine(DelayStart());
@@ -191,7 +191,7 @@ public class Story36 : MonoBehaviour
         }
         if (check == 6)
         {
-            if (dBoy2.amin.transform.GetChild(1).transform.position.x >= tagetGhe2.position.x +0.5f)
+            if (dBoy2.amin.transform.GetChild(1).position.x >= tagetGhe2.position.x +0.5f)
             {
                 check = 7;
                 StartCoroutine(DelayStart());
@@ -200,7 +200,7 @@ public class Story36 : MonoBehaviour
         if(check == 9)
         {
             ghe.transform.position = mainPlayer.amin.GetBoneTransform(HumanBodyBones.RightHand).position;
-            if (mainPlayer.amin.transform.GetChild(1).transform.position.x <= tagetGhe2.position.x - 5)
+            if (mainPlayer.amin.transform.GetChild(1).position.x <= tagetGhe2.position.x - 5)
             {
                 check = 10;
                 StartCoroutine(DelayPlay());
@@ -212,7 +212,7 @@ public class Story36 : MonoBehaviour
         }
         if (check == 11)
         {
-            if (ghe.transform.position.x >= dBoy2.amin.transform.GetChild(1).transform.position.x - 0.3f)
+            if (ghe.transform.position.x >= dBoy2.amin.transform.GetChild(1).position.x - 0.3f)
             {
                 check = 12;
                 StartCoroutine(DelayPlay());

@@ -25,7 +25,7 @@ public class QuanDanhNhauCamGay : MonoBehaviour
         {
             if (isBlack)
             {
-                if (ami.transform.position.x > taget.transform.position.x + Random.Range(-1.5f, 1.5f))
+                if (ami.transform.position.x > taget.position.x + Random.Range(-1.5f, 1.5f))
                 {
                     call = false;
                     check = Random.Range(0, 2);
@@ -41,7 +41,7 @@ public class QuanDanhNhauCamGay : MonoBehaviour
             }
             else
             {
-                if (ami.transform.position.x < taget.transform.position.x + Random.Range(-1.5f, 1.5f))
+                if (ami.transform.position.x < taget.position.x + Random.Range(-1.5f, 1.5f))
                 {
                     call = false;
                     check = Random.Range(0, 2);
@@ -83,8 +83,8 @@ public class QuanDanhNhauCamGay : MonoBehaviour
         GetComponent<AudioSource>().Play();
         GetComponent<Playerlv3>().Ondie();
         bat.transform.GetChild(0).GetChild(0).gameObject.AddComponent<Rigidbody>();
-        bat.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-5, 5), Random.Range(7, 15),0);
-        bat.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Rigidbody>().angularVelocity = new Vector3(100, 100, 100);
+        bat.transform.GetChild(0).GetChild(0).GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-5, 5), Random.Range(7, 15),0);
+        bat.transform.GetChild(0).GetChild(0).GetComponent<Rigidbody>().angularVelocity = new Vector3(100, 100, 100);
         Destroy(bat.transform.GetChild(0).GetChild(0).gameObject, 2.5f);
         bat.transform.GetChild(0).GetChild(0).SetParent(null);
         GetComponent<Playerlv3>().OnDieFocore3D(new Vector3(Random.Range(-10f, 10f), Random.Range(1f, 10f), 0));

@@ -154,9 +154,9 @@ public class Story45 : MonoBehaviour
         {
             xe.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
             playerBlack1.amin.enabled = true;
-            GameObject dx = Instantiate(bullet, gun.transform.GetChild(0).GetChild(0).position, Quaternion.identity);
-            dx.GetComponent<Bullet>().isLine = false;
-            dx.GetComponent<Bullet>().direction = new Vector2(25, Random.Range(-0.5f,0.8f));
+            GameObject firstShot = Instantiate(bullet, gun.transform.GetChild(0).GetChild(0).position, Quaternion.identity);
+            firstShot.GetComponent<Bullet>().isLine = false;
+            firstShot.GetComponent<Bullet>().direction = new Vector2(25, Random.Range(-0.5f,0.8f));
             yield return new WaitForSeconds(1f);
             for (int i = 0; i < 18; i++ )
             {
@@ -167,53 +167,53 @@ public class Story45 : MonoBehaviour
                     yield return new WaitForSeconds(0.5f);
                     playerBlack1.amin.enabled = true;
                 }
-                GameObject d = Instantiate(bullet, gun.transform.GetChild(0).GetChild(0).position, Quaternion.identity);
-                d.GetComponent<Bullet>().isLine = false;
-                d.GetComponent<Bullet>().direction = new Vector2(25, Random.Range(-0.5f, 0.8f));
+                GameObject shot = Instantiate(bullet, gun.transform.GetChild(0).GetChild(0).position, Quaternion.identity);
+                shot.GetComponent<Bullet>().isLine = false;
+                shot.GetComponent<Bullet>().direction = new Vector2(25, Random.Range(-0.5f, 0.8f));
                
             }
             playerBlack1.amin.enabled = false;
             yield return new WaitForSeconds(1f);
             gunXe.transform.eulerAngles = new Vector3(0, 0, 8);
-            GameObject da = Instantiate(bullet, gunXe.transform.GetChild(0).GetChild(0).position, Quaternion.identity);
-            da.GetComponent<Bullet>().isLine = false;
-            da.GetComponent<Bullet>().direction = new Vector2(-25, -3);
+            GameObject carShot = Instantiate(bullet, gunXe.transform.GetChild(0).GetChild(0).position, Quaternion.identity);
+            carShot.GetComponent<Bullet>().isLine = false;
+            carShot.GetComponent<Bullet>().direction = new Vector2(-25, -3);
             yield return new WaitForSeconds(0.6f);
             playerBlack1.ShowDP3D();
             playerBlack1.Ondie();
             playerBlack1.OnDieFocore3D(new Vector3(-5, 3, 0));
             quannn.gameObject.SetActive(true);
-            foreach (Transform s in quannn)
+            foreach (Transform soldier in quannn)
             {
-                s.gameObject.SetActive(false);
-                s.gameObject.GetComponent<CapsuleCollider2D>().enabled = false;
-                quan.Add(s.gameObject.GetComponent<Playerlv3>());
+                soldier.gameObject.SetActive(false);
+                soldier.GetComponent<CapsuleCollider2D>().enabled = false;
+                quan.Add(soldier.GetComponent<Playerlv3>());
             }
             StartCoroutine(DelayGun(65));
-            int dm = 0;
+            int pose = 0;
             SoundManager.instance.StartCoroutine(SoundManager.instance.OnHooray());
             for ( int i = 0; i < quan.Count; i ++)
             {
                 yield return new WaitForSeconds(0.2f);
                 quan[i].gameObject.SetActive(true);
                 quan[i].gameObject.AddComponent<QuanSo>();
-                quan[i].gameObject.GetComponent<QuanSo>().tageDie = stopQuan;
+                quan[i].GetComponent<QuanSo>().tageDie = stopQuan;
                 quan[i].Run(true);
                 yield return new WaitForSeconds(0.2f);
-                dm = Random.Range(0, 4);
-                if (dm == 0)
+                pose = Random.Range(0, 4);
+                if (pose == 0)
                 {
                     quan[i].amin.SetFloat("Blend", 0);
                 }
-                if (dm == 1)
+                if (pose == 1)
                 {
                     quan[i].amin.SetFloat("Blend", 1);
                 }
-                if (dm == 2)
+                if (pose == 2)
                 {
                     quan[i].amin.SetFloat("Blend", 3f);
                 }
-                if (dm == 3)
+                if (pose == 3)
                 {
                     quan[i].amin.SetFloat("Blend", 4);
                 }
@@ -238,9 +238,9 @@ public class Story45 : MonoBehaviour
             gunXe.transform.GetChild(0).Translate(0.1f, 0,0);
             yield return new WaitForSeconds(0.05f);
             gunXe.transform.eulerAngles = new Vector3(0, 0, 5);
-            GameObject da = Instantiate(bullet, gunXe.transform.GetChild(0).GetChild(0).position, Quaternion.identity);
-            da.GetComponent<Bullet>().isLine = false;
-            da.GetComponent<Bullet>().direction = new Vector2(-25, Random.Range(-6f, -3f));
+            GameObject carShot = Instantiate(bullet, gunXe.transform.GetChild(0).GetChild(0).position, Quaternion.identity);
+            carShot.GetComponent<Bullet>().isLine = false;
+            carShot.GetComponent<Bullet>().direction = new Vector2(-25, Random.Range(-6f, -3f));
             gunXe.transform.eulerAngles = new Vector3(0, 0, Random.Range(9, 15));
             gunXe.transform.GetChild(0).Translate(-0.1f, 0, 0);
             yield return new WaitForSeconds(0.05f);
@@ -305,8 +305,8 @@ public class Story45 : MonoBehaviour
             tank.transform.GetChild(0).GetChild(0).GetChild(1).GetComponent<TNT>().dt = 0;
             tank.transform.GetChild(0).GetChild(0).GetChild(1).GetComponent<TNT>().No();
             xeBox.transform.position = xe.transform.position;
-            xe.gameObject.SetActive(false);
-            xeBox.gameObject.SetActive(true);
+            xe.SetActive(false);
+            xeBox.SetActive(true);
 
             playerBlue3.Ondie();
             playerBlue3.ShowDP3D();
@@ -323,9 +323,9 @@ public class Story45 : MonoBehaviour
             gunXe.transform.GetChild(0).Translate(0.05f, 0, 0);
             yield return new WaitForSeconds(0.05f);
             gunXe.transform.eulerAngles = new Vector3(0, 0, 5);
-            GameObject da = Instantiate(bullet, gunXe.transform.GetChild(0).GetChild(0).position, Quaternion.identity);
-            da.GetComponent<Bullet>().isLine = false;
-            da.GetComponent<Bullet>().direction = new Vector2(-25, Random.Range(-3f, 2f));
+            GameObject carShot = Instantiate(bullet, gunXe.transform.GetChild(0).GetChild(0).position, Quaternion.identity);
+            carShot.GetComponent<Bullet>().isLine = false;
+            carShot.GetComponent<Bullet>().direction = new Vector2(-25, Random.Range(-3f, 2f));
             gunXe.transform.eulerAngles = new Vector3(0, 0, Random.Range(-4, 4));
             gunXe.transform.GetChild(0).Translate(-0.05f, 0, 0);
             yield return new WaitForSeconds(0.05f);
@@ -335,7 +335,7 @@ public class Story45 : MonoBehaviour
     {
         if (check == 0)
         {
-            if (playerBlack.amin.transform.GetChild(0).transform.position.x > playerBlue.amin.transform.GetChild(0).transform.position.x -6.5f)
+            if (playerBlack.amin.transform.GetChild(0).position.x > playerBlue.amin.transform.GetChild(0).position.x -6.5f)
             {
                 check = 1;
                 StartCoroutine(DelayStart());
@@ -343,7 +343,7 @@ public class Story45 : MonoBehaviour
         }
         if (check == 2)
         {
-            if (playerBlack.amin.transform.GetChild(0).transform.position.x > playerBlue1.amin.transform.GetChild(0).transform.position.x - 2.5f)
+            if (playerBlack.amin.transform.GetChild(0).position.x > playerBlue1.amin.transform.GetChild(0).position.x - 2.5f)
             {
                 check = 3;
                 StartCoroutine(DelayStart());
@@ -352,7 +352,7 @@ public class Story45 : MonoBehaviour
         if (check == 4)
         {
             gun.transform.position = playerBlack1.amin.GetBoneTransform(HumanBodyBones.RightHand).position;
-            if (playerBlack1.amin.transform.GetChild(0).transform.position.x > playerBlue1.amin.transform.GetChild(0).transform.position.x - 12f)
+            if (playerBlack1.amin.transform.GetChild(0).position.x > playerBlue1.amin.transform.GetChild(0).position.x - 12f)
             {
                 check = 5;
                 StartCoroutine(DelayStart());
@@ -367,7 +367,7 @@ public class Story45 : MonoBehaviour
         }
         if (check == 6)
         {
-            if (dan.transform.position.x > playerBlue1.amin.transform.GetChild(0).transform.position.x)
+            if (dan.transform.position.x > playerBlue1.amin.transform.GetChild(0).position.x)
             {
                 check = 7;
                 StartCoroutine(DelayStart());
@@ -376,7 +376,7 @@ public class Story45 : MonoBehaviour
 
         if (check == 8)
         {
-            if (dan1.transform.position.x > playerBlue2.amin.transform.GetChild(0).transform.position.x)
+            if (dan1.transform.position.x > playerBlue2.amin.transform.GetChild(0).position.x)
             {
                 Destroy( dan1);
                 check = 9;
@@ -385,7 +385,7 @@ public class Story45 : MonoBehaviour
         }
         if (check == 9)
         {
-            if (stopXe.position.x > playerBlue3.amin.transform.GetChild(0).transform.position.x  )
+            if (stopXe.position.x > playerBlue3.amin.transform.GetChild(0).position.x  )
             {
                 check = 10;
                 StartCoroutine(DelayStart());
@@ -407,7 +407,7 @@ public class Story45 : MonoBehaviour
         if (check == 14)
         {
             tank.transform.GetChild(0).GetChild(0).GetChild(1).Translate(50 * Time.deltaTime, -3*Time.deltaTime, 0);
-            if (tank.transform.GetChild(0).GetChild(0).GetChild(1) .position.x > playerBlue3.amin.transform.GetChild(0).transform.position.x - 1f)
+            if (tank.transform.GetChild(0).GetChild(0).GetChild(1) .position.x > playerBlue3.amin.transform.GetChild(0).position.x - 1f)
             {
                 check = 15;
                 StartCoroutine(DelayPlay());

@@ -86,7 +86,7 @@ public class Story5 : MonoBehaviour
     {
         if (check == 1)
         {
-            if (boyLauth.GetComponent<Playerlv3>().amin.gameObject.transform.position.x >= tahetCheck.position.x + 0.25f)
+            if (boyLauth.GetComponent<Playerlv3>().amin.transform.position.x >= tahetCheck.position.x + 0.25f)
             {
                 check = 2;
                 StartCoroutine(DelayStart());
@@ -98,7 +98,7 @@ public class Story5 : MonoBehaviour
         }
         if (check == 4)
         {   
-            if(book.transform.position.x <= boyLauth.GetComponent<Playerlv3>().amin.gameObject.transform.position.x)
+            if(book.transform.position.x <= boyLauth.GetComponent<Playerlv3>().amin.transform.position.x)
             {
                 check = 5;
                 book.GetComponent<Rigidbody2D>().velocity = new Vector2(-9, 5);

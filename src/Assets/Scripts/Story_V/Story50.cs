@@ -50,8 +50,8 @@ public class Story50 : MonoBehaviour
             yield return new WaitForSeconds(1f);
             playerDown.amin.enabled = true;
             playerUp.amin.enabled = true;
-            tagetdorup.transform.GetChild(0).gameObject.SetActive(false);
-            tagetdorup.transform.GetChild(1).gameObject.SetActive(true);
+            tagetdorup.GetChild(0).gameObject.SetActive(false);
+            tagetdorup.GetChild(1).gameObject.SetActive(true);
             StartCoroutine(DoorOpen(tagetdordow.gameObject));
             yield return new WaitForSeconds(0.7f);
             playerDown.OnDieFocore3D(new Vector3());

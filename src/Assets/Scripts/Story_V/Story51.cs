@@ -31,10 +31,10 @@ public class Story51 : MonoBehaviour
             for (int a = 0; a < zb.Count; a++)
             {
                 zb[a].gameObject.AddComponent<Zombie>();
-                zb[a].gameObject.GetComponent<Zombie>().rightTaget = righT;
-                zb[a].gameObject.GetComponent<Zombie>().leftTaget = lefT;
-                zb[a].gameObject.GetComponent<Zombie>().playerTaget = playerUp.amin.transform;
-                zb[a].gameObject.GetComponent<Zombie>().isIdiee = true;
+                zb[a].GetComponent<Zombie>().rightTaget = righT;
+                zb[a].GetComponent<Zombie>().leftTaget = lefT;
+                zb[a].GetComponent<Zombie>().playerTaget = playerUp.amin.transform;
+                zb[a].GetComponent<Zombie>().isIdiee = true;
                 zb[a].IsZombie(mtZombie);
                 zb[a].amin.SetFloat("Blend", 2f);
             }
@@ -70,10 +70,10 @@ public class Story51 : MonoBehaviour
             yield return new WaitForSeconds(1f);
             playerDown.amin.enabled = true;
             playerUp.amin.enabled = true;
-            tagetdorup.transform.GetChild(0).gameObject.SetActive(false);
-            tagetdorup.transform.GetChild(1).gameObject.SetActive(true);
-            tagetdordow.transform.GetChild(0).gameObject.SetActive(false);
-            tagetdordow.transform.GetChild(1).gameObject.SetActive(true);
+            tagetdorup.GetChild(0).gameObject.SetActive(false);
+            tagetdorup.GetChild(1).gameObject.SetActive(true);
+            tagetdordow.GetChild(0).gameObject.SetActive(false);
+            tagetdordow.GetChild(1).gameObject.SetActive(true);
             yield return new WaitForSeconds(0.5f);
             playerUp.amin.SetTrigger("idie");
             playerUp.CreateIcon();
@@ -84,17 +84,17 @@ public class Story51 : MonoBehaviour
             playerDown.icon.GetComponent<Icon>().Loadicon("cuoituoi");
             for (int a = 0; a < zb.Count; a++)
             {
-                zb[a].gameObject.GetComponent<Zombie>().isIdiee = false;
+                zb[a].GetComponent<Zombie>().isIdiee = false;
                 zb[a].amin.SetFloat("Blend", 4f);
                 zb[a].Run(false);
                 if (a == 0)
                 {
-                    zb[a].gameObject.GetComponent<Zombie>().dt = -2;
-                    zb[a].gameObject.GetComponent<Zombie>().isRotate = true;
+                    zb[a].GetComponent<Zombie>().dt = -2;
+                    zb[a].GetComponent<Zombie>().isRotate = true;
                 }
                 if (a == 1)
                 {
-                    zb[a].gameObject.GetComponent<Zombie>().dt = 2;
+                    zb[a].GetComponent<Zombie>().dt = 2;
                 }
             }
             SoundManager.instance.zombie.Play();
@@ -107,8 +107,8 @@ public class Story51 : MonoBehaviour
             playerDown.OnWaking(false);
             yield return new WaitForSeconds(1f);
             playerDown.icon.GetComponent<Icon>().Loadicon("cuoi");
-            tagetdordow.transform.GetChild(0).gameObject.SetActive(true);
-            tagetdordow.transform.GetChild(1).gameObject.SetActive(false);
+            tagetdordow.GetChild(0).gameObject.SetActive(true);
+            tagetdordow.GetChild(1).gameObject.SetActive(false);
 
         }
         if (check == 4)

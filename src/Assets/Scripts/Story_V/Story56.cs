@@ -67,7 +67,7 @@ public class Story56 : MonoBehaviour
         }
         if(check == 1)
         {
-            if(playerDown.amin.transform.position.x > traind.transform.GetChild(0).transform.position.x - 10)
+            if(playerDown.amin.transform.position.x > traind.transform.GetChild(0).position.x - 10)
             {        
                 check = 2;
                 StartCoroutine(DelayPlay());
@@ -75,7 +75,7 @@ public class Story56 : MonoBehaviour
         }
         if (check == 3)
         {
-            if (playerDown.amin.transform.position.x > traind.transform.GetChild(0).transform.position.x)
+            if (playerDown.amin.transform.position.x > traind.transform.GetChild(0).position.x)
             {
                 check = 4;
                 StartCoroutine(DelayPlay());

@@ -86,12 +86,12 @@ public class Story46 : MonoBehaviour
             blackPost.gameObject.SetActive(true); bluePost.gameObject.SetActive(true);
             foreach (Transform s in blackPost) {
                 s.gameObject.SetActive(false);
-                s.gameObject.GetComponent<CapsuleCollider2D>().enabled =false ;
+                s.GetComponent<CapsuleCollider2D>().enabled =false ;
                 blackList.Add(s.GetComponent<Playerlv3>());
             }
             foreach (Transform s in bluePost) {
                 s.gameObject.SetActive(false);
-                s.gameObject.GetComponent<CapsuleCollider2D>().enabled = false;
+                s.GetComponent<CapsuleCollider2D>().enabled = false;
                 blueList.Add(s.GetComponent<Playerlv3>());
             }
             SoundManager.instance.StartCoroutine(SoundManager.instance.OnHooray());
@@ -128,8 +128,8 @@ public class Story46 : MonoBehaviour
             list[i].gameObject.SetActive(true);
 
             list[i].gameObject.AddComponent<BackTaget>();
-            list[i].gameObject.GetComponent<BackTaget>().postBack = postBack;
-            list[i].gameObject.GetComponent<BackTaget>().postTaget = postTaget;
+            list[i].GetComponent<BackTaget>().postBack = postBack;
+            list[i].GetComponent<BackTaget>().postTaget = postTaget;
 
             list[i].Run(true);
             yield return new WaitForSeconds(0.3f);
@@ -145,7 +145,7 @@ public class Story46 : MonoBehaviour
         }
     }
     IEnumerator MakeQuan(List<Playerlv3> list, bool isBlack) {
-        int dm = 0;
+        int pose = 0;
         if (isBlack) {
             for (int i = 0; i < list.Count; i++) {
                 yield return new WaitForSeconds(0.3f);
@@ -153,9 +153,9 @@ public class Story46 : MonoBehaviour
                 list[i].SetBox(false);
 
                 list[i].gameObject.AddComponent<QuanDanhNhauCamGay>();
-                list[i].gameObject.GetComponent<QuanDanhNhauCamGay>().bat = Instantiate(batQuan);
-                list[i].gameObject.GetComponent<QuanDanhNhauCamGay>().isBlack = true;
-                list[i].gameObject.GetComponent<QuanDanhNhauCamGay>().taget = tagetActtack;
+                list[i].GetComponent<QuanDanhNhauCamGay>().bat = Instantiate(batQuan);
+                list[i].GetComponent<QuanDanhNhauCamGay>().isBlack = true;
+                list[i].GetComponent<QuanDanhNhauCamGay>().taget = tagetActtack;
                 list[i].Run(true);
                 list[i].amin.SetFloat("Blend", 0);
 
@@ -171,9 +171,9 @@ public class Story46 : MonoBehaviour
                 list[i].SetBox(false);
 
                 list[i].gameObject.AddComponent<QuanDanhNhauCamGay>();
-                list[i].gameObject.GetComponent<QuanDanhNhauCamGay>().bat = Instantiate(batQuan);
-                list[i].gameObject.GetComponent<QuanDanhNhauCamGay>().isBlack = false;
-                list[i].gameObject.GetComponent<QuanDanhNhauCamGay>().taget = tagetActtack;
+                list[i].GetComponent<QuanDanhNhauCamGay>().bat = Instantiate(batQuan);
+                list[i].GetComponent<QuanDanhNhauCamGay>().isBlack = false;
+                list[i].GetComponent<QuanDanhNhauCamGay>().taget = tagetActtack;
                 list[i].ColorChange(mtBlue);
                 list[i].Run(false);
                 list[i].amin.SetFloat("Blend", 0);

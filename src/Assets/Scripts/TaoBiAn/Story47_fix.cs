@@ -132,29 +132,29 @@ public class Story47 : MonoBehaviour
     void Update() {
         
         if (check == 0) {
-            if (playerBlack.amin.transform.GetChild(0).transform.position.x > playerBlue.amin.transform.GetChild(0).transform.position.x - 5) {
+            if (playerBlack.amin.transform.GetChild(0).position.x > playerBlue.amin.transform.GetChild(0).position.x - 5) {
                 check = 1; StartCoroutine(DelayStart());
             }
         }
 		if (check == 2) {
-            if (playerBlack.amin.transform.GetChild(0).transform.position.x > playerBlue1.amin.transform.GetChild(0).transform.position.x - 2)
+            if (playerBlack.amin.transform.GetChild(0).position.x > playerBlue1.amin.transform.GetChild(0).position.x - 2)
 				{
                     check=3;StartCoroutine(DelayStart());
                 }
         }
 		if(check == 4){
-            if (playerBlack1.amin.transform.GetChild(0).transform.position.x > playerBlue1.amin.transform.GetChild(0).transform.position.x - 3) {
+            if (playerBlack1.amin.transform.GetChild(0).position.x > playerBlue1.amin.transform.GetChild(0).position.x - 3) {
                 check = 5; StartCoroutine(DelayStart());
             }
         }
 		if(check == 6){
-            if(stopCheck.position.x > playerBlue2.amin.transform.GetChild(0).transform.position.x){
+            if(stopCheck.position.x > playerBlue2.amin.transform.GetChild(0).position.x){
 				check = 7;
                 StartCoroutine(DelayPlay());
 			}
         }
         if(check == 7){
-            if(playerBlack2.amin.transform.GetChild(0).transform.position.x > playerBlue2.amin.transform.GetChild(0).transform.position.x - 5){
+            if(playerBlack2.amin.transform.GetChild(0).position.x > playerBlue2.amin.transform.GetChild(0).position.x - 5){
 				check = 8;
                 StartCoroutine(DelayPlay());
 			}

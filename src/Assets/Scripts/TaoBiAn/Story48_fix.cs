@@ -47,8 +47,8 @@ public class Story48 : MonoBehaviour
             yield return new WaitForSeconds(1.2f);
             SoundManager.instance.woodHit.Play();
             left1.OnRope(); right1.OnRope();
-            Instantiate(effct, left1.ropeSwing[0].gameObject.transform.position, transform.rotation);
-            Instantiate(effct, right1.ropeSwing[0].gameObject.transform.position, transform.rotation);
+            Instantiate(effct, left1.ropeSwing[0].transform.position, transform.rotation);
+            Instantiate(effct, right1.ropeSwing[0].transform.position, transform.rotation);
             playerLeft.amin.enabled = false;
             playerRight.amin.enabled = false;
             yield return new WaitForSeconds(2.5f);
@@ -85,8 +85,8 @@ public class Story48 : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		SoundManager.instance.woodHit.Play();
 		left2.OnRope();right2.OnRope();
-		Instantiate(effct,left2.ropeSwing[0].gameObject.transform.position,transform.rotation);
-		Instantiate(effct,right2.ropeSwing[0].gameObject.transform.position,transform.rotation);
+		Instantiate(effct,left2.ropeSwing[0].transform.position,transform.rotation);
+		Instantiate(effct,right2.ropeSwing[0].transform.position,transform.rotation);
 		playerRight.BackPlayerToPosAmin();
 		 playerLeft.amin.enabled=false;
             playerRight.amin.enabled=false;

@@ -65,7 +65,7 @@ public class Story49 : MonoBehaviour
             SoundManager.instance.hitFight.Play();
             check = 3;
 			yield return new WaitForSeconds(2);
-			suong.transform.GetChild(0).gameObject.AddComponent<Rigidbody2D>();
+			suong.GetChild(0).gameObject.AddComponent<Rigidbody2D>();
 			playerUp.OnDieFocore3D(new Vector3(0,-10,0));
 			SoundManager.instance.hitFight.Play();
             Instantiate(paticcall, playerUp.amin.transform.position, Quaternion.identity);
@@ -80,9 +80,9 @@ public class Story49 : MonoBehaviour
 			playerDown.GetComponent<Playerlv3>().OnSitDown(false);
 			yield return new WaitForSeconds(1);
 
-			suong.transform.GetChild(1).gameObject.AddComponent<Rigidbody2D>();
+			suong.GetChild(1).gameObject.AddComponent<Rigidbody2D>();
 			yield return new WaitForSeconds(1);
-			suong.transform.GetChild(2).gameObject.AddComponent<Rigidbody2D>();
+			suong.GetChild(2).gameObject.AddComponent<Rigidbody2D>();
 		}
     }
     IEnumerator DoorOpen(GameObject dor)

@@ -63,7 +63,7 @@ public class Story11 : MonoBehaviour
         if (check == 7)
         {
             enamy2.amin.SetFloat("Blend", 0.28f);
-            enamy2.amin.gameObject.transform.localEulerAngles = new Vector3(0, -90, 0);
+            enamy2.amin.transform.localEulerAngles = new Vector3(0, -90, 0);
             enamyMain.amin.SetFloat("Blend", 0f);
             enamyMain.Run(true);
         }
@@ -85,7 +85,7 @@ public class Story11 : MonoBehaviour
             yield return new WaitForSeconds(2);
             enamy2.Run(true);
             check = 10;
-            enamyMain.amin.gameObject.transform.localEulerAngles = new Vector3(0, -90, 0);
+            enamyMain.amin.transform.localEulerAngles = new Vector3(0, -90, 0);
         }
         if (check == 11)
         {
@@ -94,13 +94,13 @@ public class Story11 : MonoBehaviour
             yield return new WaitForSeconds(1);
             SoundManager.instance.hitFight.Play();
             enamy2.amin.SetFloat("Blend", 2);
-            enamy2.amin.gameObject.transform.localEulerAngles =  new Vector3(0, -10, 0);
+            enamy2.amin.transform.localEulerAngles =  new Vector3(0, -10, 0);
             enamy2.Ondie();
             yield return new WaitForSeconds(1);
-            enamyMain.amin.gameObject.transform.Translate(0, 0.4f, 0);
+            enamyMain.amin.transform.Translate(0, 0.4f, 0);
             yield return new WaitForSeconds(1f);
             enamyMain.amin.SetFloat("Blend", 0f);
-            enamyMain.amin.gameObject.transform.localPosition = new Vector3(enamyMain.amin.gameObject.transform.localPosition.x, enamyMain.amin.gameObject.transform.localPosition.y, 0);
+            enamyMain.amin.transform.localPosition = new Vector3(enamyMain.amin.transform.localPosition.x, enamyMain.amin.transform.localPosition.y, 0);
             enamyMain.Run(true);
             yield return new WaitForSeconds(1);
             check = 12;
@@ -110,7 +110,7 @@ public class Story11 : MonoBehaviour
             enamyMain.amin.SetFloat("Blend", 1);
             enamyMain.amin.SetTrigger("jump");
             yield return new WaitForSeconds(1f);
-            enamyMain.amin.gameObject.transform.localEulerAngles = new Vector3(0, 20, 0);
+            enamyMain.amin.transform.localEulerAngles = new Vector3(0, 20, 0);
             check = 15;
         }
         if(check == 16)
@@ -131,16 +131,16 @@ public class Story11 : MonoBehaviour
         if(check == 16)
         {
             yield return new WaitForSeconds(1f);
-            Vector3 vt = new Vector3(enamyMain.amin.transform.position.x,
+            Vector3 target = new Vector3(enamyMain.amin.transform.position.x,
                     enamyMain.amin.transform.position.y + 1,
                     enamyMain.amin.transform.position.z
                     );    
-            enamy3.GetComponent<GetGun>().DirectionGun(vt
+            enamy3.GetComponent<GetGun>().DirectionGun(target
                 );
-            enamy3.GetComponent<GetGun>().OnshootDirection(vt,1);
+            enamy3.GetComponent<GetGun>().OnshootDirection(target,1);
             enamyMain.amin.SetFloat("Blend", 5);
             enamyMain.amin.SetTrigger("jump");
-            enamyMain.amin.gameObject.transform.localEulerAngles = new Vector3(0, 90, 0);
+            enamyMain.amin.transform.localEulerAngles = new Vector3(0, 90, 0);
             yield return new WaitForSeconds(1.3f);
             enamyMain.amin.SetFloat("Blend", 0);
             enamyMain.amin.SetTrigger("run");
@@ -150,15 +150,15 @@ public class Story11 : MonoBehaviour
         {
             enamyMain.amin.SetFloat("Blend", 6);
             enamyMain.amin.SetTrigger("jump");
-            enamyMain.amin.gameObject.transform.localEulerAngles = new Vector3(0, 90, 0);
+            enamyMain.amin.transform.localEulerAngles = new Vector3(0, 90, 0);
             yield return new WaitForSeconds(0.9f);
-            Vector3 vt = new Vector3(enamyMain.amin.transform.position.x,
+            Vector3 target = new Vector3(enamyMain.amin.transform.position.x,
                     enamyMain.amin.transform.position.y + 1,
                     enamyMain.transform.position.z
                     );
-            enamy3.GetComponent<GetGun>().DirectionGun(vt
+            enamy3.GetComponent<GetGun>().DirectionGun(target
                 );
-            enamy3.GetComponent<GetGun>().OnshootDirection(vt,1);
+            enamy3.GetComponent<GetGun>().OnshootDirection(target,1);
             bullet = GameObject.Find("Bullet(Clone)");
             check = 19;
             yield return new WaitForSeconds(1);
@@ -170,8 +170,8 @@ public class Story11 : MonoBehaviour
             enamyMain.transform.position = new Vector3(enamyMain.amin.transform.position.x,
                 enamyMain.amin.transform.position.y, transform.position.z);
             enamyMain.amin.transform.localPosition = new Vector3(0, 0, 0.66f);
-            enamyMain.transform.GetChild(2).transform.localPosition = new Vector3(0.67f,0.6f,0);
-            enamyMain.transform.GetChild(2).transform.localEulerAngles = new Vector3(0, 0, 44.681f);
+            enamyMain.transform.GetChild(2).localPosition = new Vector3(0.67f,0.6f,0);
+            enamyMain.transform.GetChild(2).localEulerAngles = new Vector3(0, 0, 44.681f);
             yield return new WaitForSeconds(0.25f);
             Time.timeScale = 1f;
             Time.fixedDeltaTime = 0.02f;

@@ -108,10 +108,10 @@ public class Story12 : MonoBehaviour
         girl.GetComponent<CapsuleCollider2D>().enabled = false;
         boy.GetComponent<CapsuleCollider2D>().enabled = false;
         boyMain.GetComponent<CapsuleCollider2D>().enabled = false;
-        doorGirl.transform.GetChild(0).GetChild(0).gameObject.AddComponent<Rigidbody2D>();
-        doorGirl.transform.GetChild(0).GetChild(1).gameObject.AddComponent<Rigidbody2D>();
+        doorGirl.GetChild(0).GetChild(0).gameObject.AddComponent<Rigidbody2D>();
+        doorGirl.GetChild(0).GetChild(1).gameObject.AddComponent<Rigidbody2D>();
         yield return new WaitForSeconds(0.1f);
-        girl.amin.gameObject.transform.Translate(0,0.1f,0);
+        girl.amin.transform.Translate(0,0.1f,0);
         yield return new WaitForSeconds(0.5f);
         girl.Turning(180);
     }    

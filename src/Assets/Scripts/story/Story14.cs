@@ -35,11 +35,11 @@ public class Story14 : MonoBehaviour
     {
        player.GetComponent<Playerlv3>().amin.SetFloat("Blend",0);
         yield return new WaitForSeconds(1);
-        playerGun.GetComponent<GetGun>().DirectionGun(px.transform.position);
-        playerGun.GetComponent<GetGun>().OnshootDirection(new Vector3(px.transform.position.x,
+        playerGun.GetComponent<GetGun>().DirectionGun(px.position);
+        playerGun.GetComponent<GetGun>().OnshootDirection(new Vector3(px.position.x,
             px.position.y,
-            px.transform.position.z),1);
-        player.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, -90, 0);
+            px.position.z),1);
+        player.GetComponent<Playerlv3>().amin.transform.Rotate(0, -90, 0);
         ax.transform.localEulerAngles = new Vector3(6.419f, -246.168f, -18.837f);     
         player.GetComponent<Playerlv3>().amin.SetTrigger("nem");
         yield return new WaitForSeconds(0.6f);
@@ -59,11 +59,11 @@ public class Story14 : MonoBehaviour
         yield return new WaitForSeconds(0.6f);
         ax2ds1.GetComponent<BoxCollider2D>().isTrigger = false;
         yield return new WaitForSeconds(1);
-        playerGun.GetComponent<GetGun>().DirectionGun(px.transform.position);
-        playerGun.GetComponent<GetGun>().OnshootDirection(new Vector3(px.transform.position.x,
+        playerGun.GetComponent<GetGun>().DirectionGun(px.position);
+        playerGun.GetComponent<GetGun>().OnshootDirection(new Vector3(px.position.x,
             px.position.y,
-            px.transform.position.z), 1);
-        player.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, -90, 0);
+            px.position.z), 1);
+        player.GetComponent<Playerlv3>().amin.transform.Rotate(0, -90, 0);
         ax.transform.localEulerAngles = new Vector3(6.419f, -246.168f, -18.837f);
         yield return new WaitForSeconds(1);
         yield return new WaitForSeconds(1);

@@ -56,7 +56,7 @@ public class Story8 : MonoBehaviour
         if (check == 3)
         {
             playerMain.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-            playerMain.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
+            playerMain.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, 180, 0);
             playerMain.GetComponent<Playerlv3>().amin.transform.Translate(0, -0.1f, 0);
 
             girld1.SetActive(true);
@@ -70,16 +70,16 @@ public class Story8 : MonoBehaviour
         if (check == 4)
         {
             boyd1.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-            boyd1.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
+            boyd1.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, 180, 0);
             boyd1.GetComponent<Playerlv3>().amin.transform.Translate(0, -0.1f, 0);
 
             girld1.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-            girld1.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
+            girld1.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, 180, 0);
             girld1.GetComponent<Playerlv3>().amin.transform.Translate(-0.4f, -0.1f, 0);
             yield return new WaitForSeconds(1f);
 
-            girld1.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, 0, -11);
-            boyd1.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, 0, 8);
+            girld1.GetComponent<Playerlv3>().amin.transform.Rotate(0, 0, -11);
+            boyd1.GetComponent<Playerlv3>().amin.transform.Rotate(0, 0, 8);
             loveEffct1.SetActive(true);
 
             yield return new WaitForSeconds(1.5f);
@@ -102,7 +102,7 @@ public class Story8 : MonoBehaviour
         if (check == 6)
         {
             playerMain.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-            playerMain.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
+            playerMain.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, 180, 0);
             playerMain.GetComponent<Playerlv3>().amin.transform.Translate(0, -0.1f, 0);
 
             yield return new WaitForSeconds(1);
@@ -121,18 +121,18 @@ public class Story8 : MonoBehaviour
         if (check == 8)
         {
             boyd2.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-            boyd2.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
+            boyd2.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, 180, 0);
             boyd2.GetComponent<Playerlv3>().amin.transform.Translate(0, -0.1f, 0);
 
             girld2.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-            girld2.GetComponent<Playerlv3>().amin.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
+            girld2.GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, 180, 0);
             girld2.GetComponent<Playerlv3>().amin.transform.Translate(0.4f, -0.1f, 0);
 
             playerMain.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("liec");
             yield return new WaitForSeconds(1.5f);
 
-            girld2.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, 0, 11);
-            boyd2.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, 0, -8);
+            girld2.GetComponent<Playerlv3>().amin.transform.Rotate(0, 0, 11);
+            boyd2.GetComponent<Playerlv3>().amin.transform.Rotate(0, 0, -8);
             loveEffct2.SetActive(true);
 
             yield return new WaitForSeconds(2f);

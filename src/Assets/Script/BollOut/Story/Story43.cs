@@ -74,13 +74,13 @@ public class Story43 : MonoBehaviour
             foreach(Transform a in blackPost)
             {
                 a.gameObject.SetActive(false);
-                a.gameObject.GetComponent<CapsuleCollider2D>().enabled=false;
+                a.GetComponent<CapsuleCollider2D>().enabled=false;
                 blackList.Add(a.GetComponent<Playerlv3>());
             }
             foreach(Transform a in bluePost)
             {
                 a.gameObject.SetActive(false);
-                a.gameObject.GetComponent<CapsuleCollider2D>().enabled=false;
+                a.GetComponent<CapsuleCollider2D>().enabled=false;
                 blueList.Add(a.GetComponent<Playerlv3>());
             }
             SoundManager.instance.StartCoroutine(SoundManager.instance.OnHooray());
@@ -119,8 +119,8 @@ public class Story43 : MonoBehaviour
         {
             list[i].gameObject.SetActive(true);
             list[i].gameObject.AddComponent<BackTaget>();
-            list[i].gameObject.GetComponent<BackTaget>().postBack = postBack;
-            list[i].gameObject.GetComponent<BackTaget>().postTaget = postTaget;
+            list[i].GetComponent<BackTaget>().postBack = postBack;
+            list[i].GetComponent<BackTaget>().postTaget = postTaget;
             list[i].Run(true);
             yield return new WaitForSeconds(0.3f);
             ran=Random.Range(0,5);
@@ -133,7 +133,7 @@ public class Story43 : MonoBehaviour
     }
     IEnumerator MakeQuan(List<Playerlv3> list,bool isBlack)
     {
-        int dm=0;
+        int pose=0;
         if(isBlack==true)
         {
             for(int i=0;i<list.Count;i++)
@@ -142,8 +142,8 @@ public class Story43 : MonoBehaviour
                 list[i].gameObject.SetActive(true);
                 list[i].SetBox(false);
                 list[i].gameObject.AddComponent<QuanDanhNhau>();
-                list[i].gameObject.GetComponent<QuanDanhNhau>().isBlack = true;
-                list[i].gameObject.GetComponent<QuanDanhNhau>().taget = tagetActtack;
+                list[i].GetComponent<QuanDanhNhau>().isBlack = true;
+                list[i].GetComponent<QuanDanhNhau>().taget = tagetActtack;
                 list[i].Run(true);
                 list[i].amin.SetFloat("Blend",0);
             }
@@ -156,8 +156,8 @@ public class Story43 : MonoBehaviour
                 list[i].gameObject.SetActive(true);
                 list[i].SetBox(false);
                 list[i].gameObject.AddComponent<QuanDanhNhau>();
-                list[i].gameObject.GetComponent<QuanDanhNhau>().isBlack = false;
-                list[i].gameObject.GetComponent<QuanDanhNhau>().taget = tagetActtack;
+                list[i].GetComponent<QuanDanhNhau>().isBlack = false;
+                list[i].GetComponent<QuanDanhNhau>().taget = tagetActtack;
                 list[i].ColorChange(mtBlue);
                 list[i].Run(false);
                 list[i].amin.SetFloat("Blend",0);
@@ -204,13 +204,13 @@ public class Story43 : MonoBehaviour
         foreach(Transform a in blackPost1)
         {
             a.gameObject.SetActive(false);
-            a.gameObject.GetComponent<CapsuleCollider2D>().enabled=false;
+            a.GetComponent<CapsuleCollider2D>().enabled=false;
             blackList1.Add(a.GetComponent<Playerlv3>());
         }
         foreach(Transform a in bluePost)
         {
             a.gameObject.SetActive(false);
-            a.gameObject.GetComponent<CapsuleCollider2D>().enabled=false;
+            a.GetComponent<CapsuleCollider2D>().enabled=false;
             blackList1.Add(a.GetComponent<Playerlv3>());
         }
         StartCoroutine(MakeQuanCuoi(blackList1));

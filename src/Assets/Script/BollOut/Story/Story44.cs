@@ -42,7 +42,7 @@ public class Story44 : MonoBehaviour
             for(int i=0;i<listEnmay.Count;i++)
             {
                 listEnmay[i].OnWaking(false);
-                listEnmay[i].transform.GetChild(0).GetChild(0).gameObject.GetComponent<SkinnedMeshRenderer>().material=mtBlue;
+                listEnmay[i].transform.GetChild(0).GetChild(0).GetComponent<SkinnedMeshRenderer>().material=mtBlue;
             }
             check=1;
         }
@@ -87,7 +87,7 @@ public class Story44 : MonoBehaviour
             enamy1.GetComponent<CapsuleCollider2D>().enabled=false;
             enamy1.BackPlayerToPosAminXY();
             enamy1.Ondie();
-            enamy1.transform.GetChild(2).transform.localPosition = new Vector3(0.15f,0.87f,0);
+            enamy1.transform.GetChild(2).localPosition = new Vector3(0.15f,0.87f,0);
             enamy1.OnDieFocore2D(new Vector2(20,10));
             yield return new WaitForSeconds(2);
             boyMain.icon.GetComponent<Icon>().Loadicon("0");
@@ -132,8 +132,8 @@ public class Story44 : MonoBehaviour
             boyMain.GetComponent<CapsuleCollider2D>().enabled=false;
             enamy2.BackPlayerToPosAminXY();
             enamy2.Ondie();
-            enamy2.transform.GetChild(2).transform.localPosition = new Vector3(0.074f,0.706f,0);
-            enamy2.transform.GetChild(2).transform.eulerAngles=new Vector3(0,0,4);
+            enamy2.transform.GetChild(2).localPosition = new Vector3(0.074f,0.706f,0);
+            enamy2.transform.GetChild(2).eulerAngles=new Vector3(0,0,4);
             enamy2.OnDieFocore2D(new Vector2(30,15));
             yield return new WaitForSeconds(1.5f);
             enamy3.CreateIcon();
@@ -228,7 +228,7 @@ public class Story44 : MonoBehaviour
             boyMain.GetComponent<CapsuleCollider2D>().enabled=false;
             boyMain.BackPlayerToPosAminXY();
             boyMain.Ondie();
-            boyMain.transform.GetChild(2).transform.localPosition = new Vector3(0.15f,0.87f,0);
+            boyMain.transform.GetChild(2).localPosition = new Vector3(0.15f,0.87f,0);
             boyMain.OnDieFocore2D(new Vector2(20,10));
             boyEnamy.icon.GetComponent<Icon>().Loadicon("cuoi");
             enamy3.icon.GetComponent<Icon>().Loadicon("cuoi");
@@ -319,7 +319,7 @@ public class Story44 : MonoBehaviour
             SoundManager.instance.hitFight.Play();
             boyMain.GetComponent<CapsuleCollider2D>().enabled=false;
             boyMain.BackPlayerToPosAminXY();
-            boyMain.transform.GetChild(2).transform.localPosition = new Vector3(0,1,0);
+            boyMain.transform.GetChild(2).localPosition = new Vector3(0,1,0);
             boyMain.Ondie();
             boyMain.OnDieFocore2D(new Vector2(-40,0));
         }

@@ -127,7 +127,7 @@ public class Story18 : MonoBehaviour
             }
             SoundManager.instance.hitFight.Play();
             boy[2].Ondie();
-            boy[2].transform.GetChild(2).transform.localPosition = new Vector3(0, 1.14f);
+            boy[2].transform.GetChild(2).localPosition = new Vector3(0, 1.14f);
             boy[2].GetComponent<CapsuleCollider2D>().enabled = false;
             boy[2].OnDieFocore3D(new Vector3(10f, 5f));
             boy[2].ShowDP3D();
@@ -160,7 +160,7 @@ public class Story18 : MonoBehaviour
 
             boy[3].BackPlayerToPosAminXY();
             boy[3].Ondie();
-            boy[3].transform.GetChild(2).transform.localPosition = new Vector3(0, 1.14f);
+            boy[3].transform.GetChild(2).localPosition = new Vector3(0, 1.14f);
             boy[3].OnDieFocore2D(new Vector3(0, 2));
             boy[3].GetComponent<CapsuleCollider2D>().enabled = false;
             RunEnamy(boy[4]);
@@ -241,11 +241,11 @@ public class Story18 : MonoBehaviour
             SoundManager.instance.hitFight.Play();
             boy[5].BackPlayerToPosAminXY();
             boy[5].Ondie();
-            boy[5].transform.GetChild(2).transform.localPosition = new Vector3(0, 1.14f);
+            boy[5].transform.GetChild(2).localPosition = new Vector3(0, 1.14f);
             boy[5].OnDieFocore2D(new Vector3(-3, 0));
             boy[6].BackPlayerToPosAminXY();
             boy[6].Ondie();
-            boy[6].transform.GetChild(2).transform.localPosition = new Vector3(0, 1.14f);
+            boy[6].transform.GetChild(2).localPosition = new Vector3(0, 1.14f);
             boy[6].OnDieFocore2D(new Vector3(3, 0));
             yield return new WaitForSeconds(1);
             car.SetActive(true);
@@ -264,7 +264,7 @@ public class Story18 : MonoBehaviour
         }
         if (check == 21)
         {
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints =
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints =
                         RigidbodyConstraints2D.FreezeAll;
             boy[7].CreateIcon();
             yield return new WaitForSeconds(0.1f);
@@ -335,8 +335,8 @@ public class Story18 : MonoBehaviour
             SoundManager.instance.die.enabled = false ;
             girl.BackPlayerToPosAminXY();
             girl.Ondie();
-            girl.transform.GetChild(2).transform.localPosition = new Vector3(0, -1.7f);
-            girl.transform.GetChild(2).transform.localEulerAngles = new Vector3(0, 0, -60);
+            girl.transform.GetChild(2).localPosition = new Vector3(0, -1.7f);
+            girl.transform.GetChild(2).localEulerAngles = new Vector3(0, 0, -60);
             girl.OnDieFocore2D(new Vector3(-3,0));
             yield return new WaitForSeconds(1f);
             boy[7].icon.GetComponent<Icon>().MakeText("Im Sory...");
@@ -352,9 +352,9 @@ public class Story18 : MonoBehaviour
             boy[7].transform.SetParent(car.transform.GetChild(0));
             boy[7].transform.localPosition = Vector2.zero;
             boy[7].transform.Translate(-0.3f, 0, 0);
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints =
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints =
                     RigidbodyConstraints2D.None;
-            car.transform.GetChild(0).gameObject.transform.localScale = new Vector3(-1, 1, 1);
+            car.transform.GetChild(0).localScale = new Vector3(-1, 1, 1);
             car.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(-10f, 0);
             boy[7].Turning(90f);
         }
@@ -404,7 +404,7 @@ public class Story18 : MonoBehaviour
         }
         if (check == 11)
         {
-            dayIk.transform.GetChild(1).transform.position = boy[4].amin.GetBoneTransform(HumanBodyBones.LeftHand).position;
+            dayIk.transform.GetChild(1).position = boy[4].amin.GetBoneTransform(HumanBodyBones.LeftHand).position;
             if (boy[4].amin.transform.position.x > tagetStop.position.x - 0.3)
             {
                 check = 12; 
@@ -413,12 +413,12 @@ public class Story18 : MonoBehaviour
         }
         if (check == 12)
         {
-            dayIk.transform.GetChild(1).transform.position = boy[4].amin.GetBoneTransform(HumanBodyBones.LeftHand).position;
+            dayIk.transform.GetChild(1).position = boy[4].amin.GetBoneTransform(HumanBodyBones.LeftHand).position;
         }
         if(check == 13)
         {
-            dayIk.transform.GetChild(1).transform.position = Vector3.MoveTowards(dayIk.transform.GetChild(1).transform.position, tagetday.position, Time.deltaTime * 20);
-            if( dayIk.transform.GetChild(1).transform.position == tagetday.position)
+            dayIk.transform.GetChild(1).position = Vector3.MoveTowards(dayIk.transform.GetChild(1).position, tagetday.position, Time.deltaTime * 20);
+            if( dayIk.transform.GetChild(1).position == tagetday.position)
             {
                 check = 14;
                 StartCoroutine(DelayStart());
@@ -427,8 +427,8 @@ public class Story18 : MonoBehaviour
         }
         if (check == 14 || check == 13 || check == 15 || check == 16 || check == 17 || check == 18 || check == 19)
         {
-            dayIk.GetComponent<LineRenderer>().SetPosition(0, dayIk.transform.GetChild(1).transform.position);
-            dayIk.GetComponent<LineRenderer>().SetPosition(1, dayIk.transform.GetChild(0).transform.position);
+            dayIk.GetComponent<LineRenderer>().SetPosition(0, dayIk.transform.GetChild(1).position);
+            dayIk.GetComponent<LineRenderer>().SetPosition(1, dayIk.transform.GetChild(0).position);
         }
         if (check == 15)
         {

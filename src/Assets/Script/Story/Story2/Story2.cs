@@ -28,10 +28,10 @@ public class Story2 : MonoBehaviour
         playerBoy.GetComponent<Playerlv3>().amin.SetFloat("Blend", 0.25f);
         playerBoy.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
         playerGirl.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-        playerBoy.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, 90, 0);
+        playerBoy.GetComponent<Playerlv3>().amin.transform.Rotate(0, 90, 0);
         playerGirl.GetComponent<Playerlv3>().vay.SetActive(true);
-        playerGirl.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, -90, 0);
-        playerGirl.transform.GetChild(0).GetChild(0).gameObject.GetComponent<SkinnedMeshRenderer>().material = mtGirl;
+        playerGirl.GetComponent<Playerlv3>().amin.transform.Rotate(0, -90, 0);
+        playerGirl.transform.GetChild(0).GetChild(0).GetComponent<SkinnedMeshRenderer>().material = mtGirl;
     }
     public void KichBan()
     {
@@ -41,7 +41,7 @@ public class Story2 : MonoBehaviour
     {
         yield return new WaitForSeconds(1);
         Messenger.instance.gameObject.SetActive(false);
-        gun.gameObject.SetActive(true);
+        gun.SetActive(true);
         playerBoy.GetComponent<Playerlv3>().amin.SetTrigger("walking");
         check = 1;
         yield return 0;
@@ -55,8 +55,8 @@ public class Story2 : MonoBehaviour
     {
         if(check == 1)
         {
-            gun.transform.position = hand.transform.position;
-            if(playerBoy.GetComponent<Playerlv3>().amin.gameObject.transform.position.x <= tagetStand.transform.position.x)
+            gun.transform.position = hand.position;
+            if(playerBoy.GetComponent<Playerlv3>().amin.transform.position.x <= tagetStand.position.x)
             {
                 playerBoy.GetComponent<Playerlv3>().amin.SetTrigger("gun");
 
@@ -71,24 +71,24 @@ public class Story2 : MonoBehaviour
                 check = 3;
                 StartCoroutine(DelayIK());
             }
-            gun.transform.position = hand.transform.position;
+            gun.transform.position = hand.position;
         }
     }
     IEnumerator DelayIK()
     {
         playerBoy.GetComponent<Playerlv3>().amin.gameObject.AddComponent<EnamyIK>();
-        playerBoy.GetComponent<Playerlv3>().amin.gameObject.GetComponent<EnamyIK>().rightHand = gun.transform.GetChild(1);
-        playerBoy.GetComponent<Playerlv3>().amin.gameObject.GetComponent<EnamyIK>().rightHand = gun.transform.GetChild(2);
-        playerBoy.GetComponent<Playerlv3>().amin.gameObject.GetComponent<EnamyIK>().handValue = 1;
+        playerBoy.GetComponent<Playerlv3>().amin.GetComponent<EnamyIK>().rightHand = gun.transform.GetChild(1);
+        playerBoy.GetComponent<Playerlv3>().amin.GetComponent<EnamyIK>().rightHand = gun.transform.GetChild(2);
+        playerBoy.GetComponent<Playerlv3>().amin.GetComponent<EnamyIK>().handValue = 1;
         gun.transform.GetChild(0).GetComponent<BoxCollider2D>().enabled = true;
         gun.transform.GetChild(0).gameObject.AddComponent<GunVacVai>();
         gun.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
-        var pt = gun.transform.GetChild(0).GetChild(0).gameObject;
+        var muzzle = gun.transform.GetChild(0).GetChild(0).gameObject;
 
-        gun.transform.GetChild(0).gameObject.GetComponent<GunVacVai>().speed = 10;
+        gun.transform.GetChild(0).GetComponent<GunVacVai>().speed = 10;
 
-        gun.transform.GetChild(0).gameObject.GetComponent<GunVacVai>().taget =playerGirl.transform;
-        gun.transform.GetChild(0).transform.SetParent(null);
+        gun.transform.GetChild(0).GetComponent<GunVacVai>().taget =playerGirl.transform;
+        gun.transform.GetChild(0).SetParent(null);
         SoundManager.instance.shoot.Play();
         for (int i = 0; i < 10; i++)
         {
@@ -105,7 +105,7 @@ public class Story2 : MonoBehaviour
         }
 
         yield return new WaitForSeconds(2);
-        pt.SetActive(false);
+        muzzle.SetActive(false);
         effctKhing.SetActive(false);
     }
     public void OnEndScript()

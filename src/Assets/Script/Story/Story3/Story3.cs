@@ -33,7 +33,7 @@ public class Story3 : MonoBehaviour
         playerBoyCar.GetComponent<Playerlv3>().CreateIcon();
         playerBoy.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
         playerBoy.GetComponent<Playerlv3>().amin.SetFloat("Blend", 0.25f);
-        playerBoy.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, -90, 0);
+        playerBoy.GetComponent<Playerlv3>().amin.transform.Rotate(0, -90, 0);
         playerBoy.GetComponent<CapsuleCollider2D>().enabled = false;
         playerBoy.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
         playerBoy.transform.SetParent(byke.transform.GetChild(0));
@@ -42,7 +42,7 @@ public class Story3 : MonoBehaviour
         playerBoy.transform.localEulerAngles = new Vector3(0, 0, -5f);
 
         playerBoyCar.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-        playerBoyCar.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, 90, 0);
+        playerBoyCar.GetComponent<Playerlv3>().amin.transform.Rotate(0, 90, 0);
         playerBoyCar.GetComponent<CapsuleCollider2D>().enabled = false;
         playerBoyCar.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
         playerBoyCar.transform.SetParent(car.transform.GetChild(0));
@@ -70,14 +70,14 @@ public class Story3 : MonoBehaviour
     {
         yield return new WaitForSeconds(3);
         check = 1;
-        byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
+        byke.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
         
     }
     void Update()
     {
         if (check == 1)
         {
-            if (byke.transform.GetChild(0).transform.position.x >= tagetByke.position.x)
+            if (byke.transform.GetChild(0).position.x >= tagetByke.position.x)
             {
                 check = 2;
                 StartCoroutine(DelayScrpt1());
@@ -85,7 +85,7 @@ public class Story3 : MonoBehaviour
         }
         if (check == 3)
         {
-            if (car.transform.GetChild(0).transform.position.x <= tagetCar.position.x)
+            if (car.transform.GetChild(0).position.x <= tagetCar.position.x)
             {
                 check = 4;
                 StartCoroutine(DelayScrpt1());
@@ -93,15 +93,15 @@ public class Story3 : MonoBehaviour
         }
         if (check == 5)
         {
-            if (playerGirl.GetComponent<Playerlv3>().amin.gameObject.transform.position.x >= tagetCar.position.x)
+            if (playerGirl.GetComponent<Playerlv3>().amin.transform.position.x >= tagetCar.position.x)
             {
                 check = 6;
                 sound.SetActive(false);
                 Debug.Log("cccccxx"); 
                 playerGirl.GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-                playerGirl.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, 180, 0);
-                playerGirl.GetComponent<Playerlv3>().amin.gameObject.transform.localPosition = Vector3.zero;
-                playerGirl.GetComponent<Playerlv3>().amin.gameObject.transform.Translate(0.5f, -0.5f, 0);
+                playerGirl.GetComponent<Playerlv3>().amin.transform.Rotate(0, 180, 0);
+                playerGirl.GetComponent<Playerlv3>().amin.transform.localPosition = Vector3.zero;
+                playerGirl.GetComponent<Playerlv3>().amin.transform.Translate(0.5f, -0.5f, 0);
                 playerGirl.GetComponent<CapsuleCollider2D>().enabled = false;
                 playerGirl.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
                 playerGirl.transform.SetParent(car.transform.GetChild(0));
@@ -111,7 +111,7 @@ public class Story3 : MonoBehaviour
         }
         if (check == 8)
         {
-            if (playerBoy.GetComponent<Playerlv3>().amin.gameObject.transform.position.x >= tagetCar.position.x - 0.9f)
+            if (playerBoy.GetComponent<Playerlv3>().amin.transform.position.x >= tagetCar.position.x - 0.9f)
             {
                 check = 9;
                 StartCoroutine(DelayScrpt1());
@@ -123,7 +123,7 @@ public class Story3 : MonoBehaviour
         }
         if (check == 11)
         {
-            if (playerGirl.GetComponent<Playerlv3>().amin.gameObject.transform.position.x <= tagetCar.position.x + 2)
+            if (playerGirl.GetComponent<Playerlv3>().amin.transform.position.x <= tagetCar.position.x + 2)
             {
                 check = 12;
                 playerGirl.GetComponent<Playerlv3>().Ondie();
@@ -137,24 +137,24 @@ public class Story3 : MonoBehaviour
     {
         if(check == 2)
         {
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezePosition | RigidbodyConstraints2D.FreezeRotation;
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezePosition | RigidbodyConstraints2D.FreezeRotation;
             playerBoy.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("love");
             yield return new WaitForSeconds(1);
-            playerGirl.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, 40, 0);
+            playerGirl.GetComponent<Playerlv3>().amin.transform.Rotate(0, 40, 0);
             playerGirl.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("loveone"); 
             yield return new WaitForSeconds(1);
             playerGirl.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("love");
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(-10, 0);
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(-10, 0);
             check = 3;
         }
         if (check == 4)
         {
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezePosition | RigidbodyConstraints2D.FreezeRotation;
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezePosition | RigidbodyConstraints2D.FreezeRotation;
             playerBoyCar.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("love");
             yield return new WaitForSeconds(1);
             playerGirl.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("cuoi");
             yield return new WaitForSeconds(1);
-            playerGirl.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, -80, 0);
+            playerGirl.GetComponent<Playerlv3>().amin.transform.Rotate(0, -80, 0);
             yield return new WaitForSeconds(1);
             playerGirl.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("money"); 
             yield return new WaitForSeconds(1);
@@ -165,21 +165,21 @@ public class Story3 : MonoBehaviour
             yield return new WaitForSeconds(1);
             playerGirl.GetComponent<Playerlv3>().amin.SetTrigger("walking");
             playerGirl.GetComponent<Playerlv3>().amin.SetFloat("Blend", 0.125f);
-            playerGirl.GetComponent<Playerlv3>().amin.gameObject.transform.Rotate(0, -50, 0);
+            playerGirl.GetComponent<Playerlv3>().amin.transform.Rotate(0, -50, 0);
             check = 5;
         }
         if (check == 7)
         {
             car.GetComponent<AudioSource>().Play();
             yield return new WaitForSeconds(1);
-            car.transform.GetChild(0).gameObject.transform.localScale = new Vector3(-1, 1, 1);
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
+            car.transform.GetChild(0).localScale = new Vector3(-1, 1, 1);
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
             yield return new WaitForSeconds(1.5f);
-            playerBoy.gameObject.transform.localEulerAngles = new Vector3(0, 0, 0);
+            playerBoy.transform.localEulerAngles = new Vector3(0, 0, 0);
             
             playerBoy.GetComponent<Playerlv3>().Turning(90);
-            playerBoy.GetComponent<Playerlv3>().amin.gameObject.transform.Translate(0,-0.4f, 0);
+            playerBoy.GetComponent<Playerlv3>().amin.transform.Translate(0,-0.4f, 0);
             playerBoy.GetComponent<Playerlv3>().amin.SetFloat("Blend", 0.25f);
             playerBoy.GetComponent<Playerlv3>().amin.SetTrigger("walking");
             check = 8;
@@ -195,21 +195,21 @@ public class Story3 : MonoBehaviour
             playerBoy.GetComponent<Playerlv3>().amin.SetTrigger("nem");
             yield return new WaitForSeconds(0.5f);
             check = 11;
-            cau.transform.GetChild(0).gameObject.GetComponent<BoxCollider2D>().enabled=true;
+            cau.transform.GetChild(0).GetComponent<BoxCollider2D>().enabled=true;
             cau.transform.GetChild(0).gameObject.AddComponent<Rigidbody2D>();
-            cau.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(1, 0);
-            cau.transform.GetChild(0).transform.SetParent(null);
+            cau.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(1, 0);
+            cau.transform.GetChild(0).SetParent(null);
             box.SetActive(false);
             yield return new WaitForSeconds(0.5f);
             playerBoy.GetComponent<Playerlv3>().icon.GetComponent<Icon>().Loadicon("cuoi");
             playerBoy.GetComponent<Playerlv3>().amin.SetTrigger("walking");
             playerBoy.GetComponent<Playerlv3>().Turning(-90);
             yield return new WaitForSeconds(0.5f);
-            car.transform.GetChild(0).gameObject.GetComponent<AudioSource>().Play();
+            car.transform.GetChild(0).GetComponent<AudioSource>().Play();
             yield return new WaitForSeconds(0.5f);
-            car.transform.GetChild(0).gameObject.transform.localScale = new Vector3(1, 1, 1);
-            car.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(-30, 0);
-            byke.transform.GetChild(0).gameObject.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
+            car.transform.GetChild(0).localScale = new Vector3(1, 1, 1);
+            car.transform.GetChild(0).GetComponent<Rigidbody2D>().velocity = new Vector2(-30, 0);
+            byke.transform.GetChild(0).GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.None;
         }
     }
     

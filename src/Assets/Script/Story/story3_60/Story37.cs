@@ -15,10 +15,10 @@ public class Story37 : MonoBehaviour
     public List<Playerlv3> enamyBlue = new List<Playerlv3> { };
     public List<Playerlv3> enamyBlack = new List<Playerlv3> { };
     private int check;
-    private int CheckEnamyBlack1;
+    private int checkEnamyBlack1;
     private int checkd2;
     private int checkEnamyBlue2;
-    private int checkEnamyBlake2;
+    private int checkEnamyBlack2;
     public Material mtBlue;
     public GameObject sound;
     private void Awake()
@@ -67,7 +67,7 @@ public class Story37 : MonoBehaviour
         {
             for (int i = 0; i < enamyBlue.Count; i++)
             {
-                enamyBlue[i].transform.GetChild(0).GetChild(0).gameObject.GetComponent<SkinnedMeshRenderer>().material = mtBlue;
+                enamyBlue[i].transform.GetChild(0).GetChild(0).GetComponent<SkinnedMeshRenderer>().material = mtBlue;
             }
 
             enamyBlue[0].Run(false);
@@ -76,7 +76,7 @@ public class Story37 : MonoBehaviour
         {
 
             enamyBlue[0].amin.SetFloat("Blend", 2);
-            CheckEnamyBlack1 = 1;
+            checkEnamyBlack1 = 1;
             enamyBlack[1].Run(true);
         }
         if (check == 8)
@@ -101,7 +101,7 @@ public class Story37 : MonoBehaviour
             enamyBlack[0].Ondie();
 
             enamyBlue[0].amin.SetTrigger("idie");
-            enamyBlack[0].transform.GetChild(2).transform.localPosition = new Vector3(.15f, .843f, 0);
+            enamyBlack[0].transform.GetChild(2).localPosition = new Vector3(.15f, .843f, 0);
 
             enamyBlack[0].OnDieFocore2D(new Vector2(-20, 5));
             yield return new WaitForSeconds(.5f);
@@ -172,7 +172,7 @@ public class Story37 : MonoBehaviour
     }
     void FixPosition(Playerlv3 player)
     {
-        player.amin.gameObject.transform.position = new Vector3(player.amin.gameObject.transform.position.x, tagetFight.position.y, player.amin.gameObject.transform.position.z);
+        player.amin.transform.position = new Vector3(player.amin.transform.position.x, tagetFight.position.y, player.amin.transform.position.z);
     }
     public void Play()
     {
@@ -216,8 +216,8 @@ public class Story37 : MonoBehaviour
             for (int i = 0; i < 10; i++)
             {
                 yield return new WaitForSeconds(0.02f);
-                enamyBlue[3].gameObject.transform.Translate(0.06f, 0, 0);
-                enamyBlack[2].gameObject.transform.Translate(-0.06f, 0, 0);
+                enamyBlue[3].transform.Translate(0.06f, 0, 0);
+                enamyBlack[2].transform.Translate(-0.06f, 0, 0);
             }
 
             yield return new WaitForSeconds(0.1f);
@@ -295,7 +295,7 @@ public class Story37 : MonoBehaviour
     }
     IEnumerator DelayStart2()
     {
-        if (CheckEnamyBlack1 == 3)
+        if (checkEnamyBlack1 == 3)
         {
             enamyBlack[1].amin.SetFloat("Blend", 0);
             yield return new WaitForSeconds(.35f);
@@ -309,7 +309,7 @@ public class Story37 : MonoBehaviour
             enamyBlue[0].Ondie();
 
             enamyBlue[0].amin.SetTrigger("idie");
-            enamyBlue[0].transform.GetChild(2).transform.localPosition = new Vector3(.15f, .843f, 0);
+            enamyBlue[0].transform.GetChild(2).localPosition = new Vector3(.15f, .843f, 0);
             enamyBlue[0].OnDieFocore2D(new Vector2(20, 5));
 
 
@@ -334,7 +334,7 @@ public class Story37 : MonoBehaviour
             enamyBlack[1].Ondie();
 
             enamyBlack[1].amin.SetTrigger("idie");
-            enamyBlack[1].transform.GetChild(2).transform.localPosition = new Vector3(.15f, .843f, 0);
+            enamyBlack[1].transform.GetChild(2).localPosition = new Vector3(.15f, .843f, 0);
             enamyBlack[1].OnDieFocore2D(new Vector2(-20, -5));
 
 
@@ -399,24 +399,24 @@ public class Story37 : MonoBehaviour
         enamy.BackPlayerToPosAminXY();
         enamy.Ondie();
 
-        enamy.transform.GetChild(2).transform.localPosition = new Vector3(.15f, .843f, 0);
+        enamy.transform.GetChild(2).localPosition = new Vector3(.15f, .843f, 0);
         enamy.OnDieFocore2D(focore);
     }
     private void Update()
     {
-        if (CheckEnamyBlack1 == 1)
+        if (checkEnamyBlack1 == 1)
         {
             if (enamyBlack[1].amin.transform.position.x >= tagetUpRed.position.x)
             {
-                CheckEnamyBlack1 = 2;
+                checkEnamyBlack1 = 2;
                 enamyBlack[1].amin.SetFloat("Blend", 2);
             }
         }
-        if (CheckEnamyBlack1 == 2)
+        if (checkEnamyBlack1 == 2)
         {
             if (enamyBlack[1].amin.transform.position.y >= tagetFight.position.y)
             {
-                CheckEnamyBlack1 = 3;
+                checkEnamyBlack1 = 3;
                 StartCoroutine(DelayStart2());
             }
         }
@@ -432,7 +432,7 @@ public class Story37 : MonoBehaviour
                 checkd2 = 3;
                 enamyBlue[1].amin.SetFloat("Blend", 2);
                 checkEnamyBlue2 = 1;
-                checkEnamyBlake2 = 1;
+                checkEnamyBlack2 = 1;
             }
         }
         if (checkd2 == 3)
@@ -464,24 +464,24 @@ public class Story37 : MonoBehaviour
                 checkEnamyBlue2 = 4;
             }
         }
-        if (checkEnamyBlake2 == 1)
+        if (checkEnamyBlack2 == 1)
         {
-            checkEnamyBlake2 = 2;
+            checkEnamyBlack2 = 2;
             enamyBlack[2].Run(true);
         }
-        if (checkEnamyBlake2 == 2)
+        if (checkEnamyBlack2 == 2)
         {
             if (enamyBlack[2].amin.transform.position.x >= tagetUpRed.position.x)
             {
-                checkEnamyBlake2 = 3;
+                checkEnamyBlack2 = 3;
                 enamyBlack[2].amin.SetFloat("Blend", 2);
             }
         }
-        if (checkEnamyBlake2 == 3)
+        if (checkEnamyBlack2 == 3)
         {
             if (enamyBlack[2].amin.transform.position.y >= tagetFight.position.y)
             {
-                checkEnamyBlake2 = 4;
+                checkEnamyBlack2 = 4;
 
                 enamyBlack[2].amin.SetFloat("Blend", 0);
                 enamyBlack[2].amin.SetTrigger("idie");
