@@ -26,13 +26,13 @@ public class Icon : MonoBehaviour
         StartCoroutine(DelayText(txt));
     }
 
-    IEnumerator DelayText(string tx)
+    IEnumerator DelayText(string txt)
     {
         yield return new WaitForSeconds(0.1f);
-        for (int a = 0; a < tx.Length; a++)
+        for (int a = 0; a < txt.Length; a++)
         {
             yield return new WaitForSeconds(0.015f);
-            text.text += tx[a];
+            text.text += txt[a];
         }
     }
 
