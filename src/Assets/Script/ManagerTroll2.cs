@@ -19,9 +19,9 @@ public class ManagerTroll2 : MonoBehaviour
             Uimanager.instance.OnOnCompleteStartStory();
         }
     }
-    public void StartGame(int vl)
+    public void StartGame(int scr)
     {
-        script = vl;
+        script = scr;
         StartCoroutine(DelayPlay());
     }
     public IEnumerator DelayPlay()
