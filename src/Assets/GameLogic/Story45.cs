@@ -229,11 +229,11 @@ public class Story45 : MonoBehaviour
         }
         yield return new WaitForSeconds(0f);
     }
-    IEnumerator DelayGun(int vl)
+    IEnumerator DelayGun(int shots)
     {
         yield return new WaitForSeconds(2f);
         gunXe.transform.eulerAngles = new Vector3(0, 0, 15);
-        for (int i = 0; i <  vl; i++)
+        for (int i = 0; i < shots; i++)
         {
             gunXe.transform.GetChild(0).Translate(0.1f, 0,0);
             yield return new WaitForSeconds(0.05f);
@@ -314,11 +314,11 @@ public class Story45 : MonoBehaviour
 
         }
     }
-    IEnumerator DelayGunTank(int vl)
+    IEnumerator DelayGunTank(int shots)
     {
         yield return new WaitForSeconds(1f);
         gunXe.transform.eulerAngles = new Vector3(0, 0, 0);
-        for (int i = 0; i < vl; i++)
+        for (int i = 0; i < shots; i++)
         {
             gunXe.transform.GetChild(0).Translate(0.05f, 0, 0);
             yield return new WaitForSeconds(0.05f);

@@ -186,12 +186,12 @@ public class Story16 : MonoBehaviour
         }
     }
 
-    IEnumerator DoorOpen(GameObject dor)
+    IEnumerator DoorOpen(GameObject door)
     {
-        dor.transform.GetChild(0).gameObject.SetActive(false);
-        dor.transform.GetChild(1).gameObject.SetActive(true);
+        door.transform.GetChild(0).gameObject.SetActive(false);
+        door.transform.GetChild(1).gameObject.SetActive(true);
         yield return new WaitForSeconds(1);
-        dor.transform.GetChild(0).gameObject.SetActive(true);
-        dor.transform.GetChild(1).gameObject.SetActive(false);
+        door.transform.GetChild(0).gameObject.SetActive(true);
+        door.transform.GetChild(1).gameObject.SetActive(false);
     }
 }

@@ -126,13 +126,13 @@ public class Story51 : MonoBehaviour
             playerUp.OnDieFocore3D(new Vector3(0, 0, 0));
         }
     }
-    IEnumerator DoorOpen(GameObject dor)
+    IEnumerator DoorOpen(GameObject door)
     {
-        dor.transform.GetChild(0).gameObject.SetActive(false);
-        dor.transform.GetChild(1).gameObject.SetActive(true);
+        door.transform.GetChild(0).gameObject.SetActive(false);
+        door.transform.GetChild(1).gameObject.SetActive(true);
         yield return new WaitForSeconds(1);
-        dor.transform.GetChild(0).gameObject.SetActive(true);
-        dor.transform.GetChild(1).gameObject.SetActive(false);
+        door.transform.GetChild(0).gameObject.SetActive(true);
+        door.transform.GetChild(1).gameObject.SetActive(false);
     }
     // Update is called once per frame
     void Update()

@@ -183,7 +183,7 @@ public class Story46 : MonoBehaviour
 
 
     }
-    IEnumerator DelayGun(int vl) {
+    IEnumerator DelayGun(int shots) {
 
         yield return new WaitForSeconds(2f);
     }

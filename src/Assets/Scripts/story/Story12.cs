@@ -80,13 +80,13 @@ public class Story12 : MonoBehaviour
             sound.SetActive(false);
         }    
     }
-    IEnumerator DoorOpen(GameObject dor)
+    IEnumerator DoorOpen(GameObject door)
     {
-        dor.transform.GetChild(0).gameObject.SetActive(false);
-        dor.transform.GetChild(1).gameObject.SetActive(true);
+        door.transform.GetChild(0).gameObject.SetActive(false);
+        door.transform.GetChild(1).gameObject.SetActive(true);
         yield return new WaitForSeconds(1f);
-        dor.transform.GetChild(0).gameObject.SetActive(true);
-        dor.transform.GetChild(1).gameObject.SetActive(false);
+        door.transform.GetChild(0).gameObject.SetActive(true);
+        door.transform.GetChild(1).gameObject.SetActive(false);
     }    
     public void Play()
     {

@@ -164,7 +164,7 @@ public class Story43 : MonoBehaviour
             }
         }
     }
-    IEnumerator DelayGun(int vl)
+    IEnumerator DelayGun(int shots)
     {
         yield return new WaitForSeconds(2);
     }
