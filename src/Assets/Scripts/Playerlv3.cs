@@ -129,22 +129,22 @@ public class Playerlv3 : MonoBehaviour
     }
     public void OnSitDown(bool isRight)
     {
-        GetComponent<Playerlv3>().amin.SetTrigger("sitdown");
-        GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, (isRight) ? 90: -90, 0);
+        amin.SetTrigger("sitdown");
+        amin.transform.localEulerAngles = new Vector3(0, (isRight) ? 90: -90, 0);
     } 
     public void OnWaking(bool isRight)
     {
-        GetComponent<Playerlv3>().amin.SetTrigger("walking");
-        GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, (isRight) ? 90 : -90, 0);
+        amin.SetTrigger("walking");
+        amin.transform.localEulerAngles = new Vector3(0, (isRight) ? 90 : -90, 0);
     }
     public void Run(bool isRight)
     {
-        GetComponent<Playerlv3>().amin.SetTrigger("run");
-        GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, (isRight) ? 90 : -90, 0);
+        amin.SetTrigger("run");
+        amin.transform.localEulerAngles = new Vector3(0, (isRight) ? 90 : -90, 0);
     }
     public void Turning(float angle)
     {
-        GetComponent<Playerlv3>().amin.transform.localEulerAngles = new Vector3(0, angle, 0);
+        amin.transform.localEulerAngles = new Vector3(0, angle, 0);
     }
     public void BackPlayerToPosAmin()
     {
