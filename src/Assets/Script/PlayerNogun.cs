@@ -28,7 +28,7 @@ public class PlayerNogun : MonoBehaviour
                 yield return new WaitForSeconds(0.5f);
                 amin.transform.Translate(0, 0.3f, 0);
                 GetGun.instance.GetComponent<Enamy>().amin.GetComponent<EnamyIK>().enabled = false;
-                GetGun.instance.gunMain.gameObject.AddComponent<Rigidbody2D>();
+                GetGun.instance.gunMain.AddComponent<Rigidbody2D>();
                 GetGun.instance.gunMain.GetComponent<Rigidbody2D>().angularVelocity = 400;
                 GetGun.instance.gunMain.transform.SetParent(null);
                 gun.AddComponent<Rigidbody2D>();
