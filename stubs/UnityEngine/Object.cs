@@ -77,7 +77,6 @@ namespace UnityEngine {
             components.Add(transform);
             Host.objects.Add(this);
         }
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return self; } }
         public bool activeInHierarchy {
             get { return self && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }

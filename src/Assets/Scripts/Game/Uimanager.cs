@@ -825,7 +825,7 @@ public class Uimanager : MonoBehaviour {
             key.GetComponent<Animator>().enabled = true;
             yield return new WaitForSeconds(1.5f);
         } else {
-            key.gameObject.AddComponent<Rigidbody2D>();
+            key.AddComponent<Rigidbody2D>();
         }
         txtCoins.transform.GetChild(1).gameObject.SetActive(true);
         txtCoins.transform.GetChild(1).GetComponent<Text>().text = (value >= 0 ? "+" : string.Empty) + value;
