@@ -1035,8 +1035,8 @@ public class Uimanager : MonoBehaviour {
     public void OpenShop() {
         if (CompleteProject.Purchaser.instance)
         {
-            CompleteProject.Purchaser.instance.gameObject.transform.GetChild(0).gameObject.SetActive(true);
-            CompleteProject.Purchaser.instance.gameObject.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
+            CompleteProject.Purchaser.instance.transform.GetChild(0).gameObject.SetActive(true);
+            CompleteProject.Purchaser.instance.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
             CompleteProject.Purchaser.instance.OnValueUpdat();
         }
        
@@ -1051,7 +1051,7 @@ public class Uimanager : MonoBehaviour {
     }
 
     public void ShopSetting(int set) {
-        shopSet = CompleteProject.Purchaser.instance.gameObject.transform.GetChild(0).GetChild(0).gameObject;
+        shopSet = CompleteProject.Purchaser.instance.transform.GetChild(0).GetChild(0).gameObject;
         shopSet.transform.GetChild(2).gameObject.SetActive(true);
         if (set == 1) {
             shopSet.transform.GetChild(2).GetChild(0).gameObject.SetActive(true);
