@@ -655,10 +655,10 @@ public class Uimanager : MonoBehaviour {
 
                 txtMaxCombo.text = "Best combo: " + PlayerPrefs.GetInt("MAX_COMBO"+keyMod).ToString();
                  
-                GameObject txtComBo = panelResult.transform.GetChild(0).GetChild(1).gameObject;
+                GameObject txtCombo = panelResult.transform.GetChild(0).GetChild(1).gameObject;
                 panelResult.transform.GetChild(0).gameObject.SetActive(true);
                 panelResult.transform.GetChild(1).gameObject.SetActive(false);
-                txtComBo.GetComponent<Text>().text = "X 0";
+                txtCombo.GetComponent<Text>().text = "X 0";
                 if (combo <= 5) {
                     for (int i = 1; i <= combo; i++) {
                         SoundManager.instance.OnCombo();
@@ -666,11 +666,11 @@ public class Uimanager : MonoBehaviour {
                         for (int j = 0; j < 10; j++) {
                             yield return new WaitForSeconds(0.001f);
                             if (j < 5)
-                                txtComBo.transform.localScale += new Vector3(0.1f, 0.1f, 0.1f);
+                                txtCombo.transform.localScale += new Vector3(0.1f, 0.1f, 0.1f);
                             else
-                                txtComBo.transform.localScale -= new Vector3(0.1f, 0.1f, 0.1f);
+                                txtCombo.transform.localScale -= new Vector3(0.1f, 0.1f, 0.1f);
                         }
-                        txtComBo.GetComponent<Text>().text = "X " + i.ToString();
+                        txtCombo.GetComponent<Text>().text = "X " + i.ToString();
 
                     }
 
@@ -684,12 +684,12 @@ public class Uimanager : MonoBehaviour {
                         for (int j = 0; j < 10; j++) {
                             yield return new WaitForSeconds(0.001f);
                             if (j < 5)
-                                txtComBo.transform.localScale += new Vector3(0.1f, 0.1f, 0.1f);
+                                txtCombo.transform.localScale += new Vector3(0.1f, 0.1f, 0.1f);
                             else
-                                txtComBo.transform.localScale -= new Vector3(0.1f, 0.1f, 0.1f);
+                                txtCombo.transform.localScale -= new Vector3(0.1f, 0.1f, 0.1f);
                         }
                         shownCombo += step;
-                        txtComBo.GetComponent<Text>().text = "X " + ((int)shownCombo).ToString();
+                        txtCombo.GetComponent<Text>().text = "X " + ((int)shownCombo).ToString();
                     }
 
                 }
@@ -713,7 +713,7 @@ public class Uimanager : MonoBehaviour {
                     txtMaxCombo.transform.localScale = new Vector3(1, 1, 1);
                 }
 
-                txtComBo.GetComponent<Text>().text = "X " + combo.ToString();
+                txtCombo.GetComponent<Text>().text = "X " + combo.ToString();
                 StartCoroutine(AddKeyEff(keyACount));
 
 
