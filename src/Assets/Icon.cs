@@ -6,8 +6,6 @@ using UnityEngine.UI;
 public class Icon : MonoBehaviour
 {
     public Text text;
-    string vl;
-    float countcheck;
 
     private void Awake()
     {

@@ -14,7 +14,6 @@ public class TimeDelayGetKey : MonoBehaviour
     public static int checkMinutes=29;
     public GameObject keyPaticall;
     public GameObject adsbtn;
-    private bool isNew;
     private int timeSeconds, timeMinutes;
     public bool isGift;
     private int checkSeconds = 59;
