@@ -15,7 +15,6 @@ public class GetGun : MonoBehaviour
     public GameObject bullet;
 
     private Vector3 tagets;
-    private int again;
    
     void Awake()
     {

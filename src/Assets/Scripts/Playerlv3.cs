@@ -25,7 +25,6 @@ public class Playerlv3 : MonoBehaviour
     public GameObject mong;
     public GameObject chanr;
     public GameObject chanl;
-    private float timecount;
     public GameObject than;
     public GameObject hp;
     bool isfordie = true;
