@@ -12,12 +12,9 @@ public class Story6 : MonoBehaviour
     public Material mt;
     public GameObject paticcalFart;
     public Transform postFart;
-    Vector3 postplayer;
-    Vector3 postplayerA;
     public int check;
     public float delay;
     bool iscall = true;
-    Vector2 vt = new Vector2();
     private void Awake()
     {
         instance = this;

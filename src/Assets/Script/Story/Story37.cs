@@ -16,7 +16,7 @@ public class Story37 : MonoBehaviour
     public List<Playerlv3> enamyBlack = new List<Playerlv3> { };
     private int check;
     private int checkEnamyBlack1;
-    private int checkd2;
+    private int checkEnamyBlue1;
     private int checkEnamyBlue2;
     private int checkEnamyBlack2;
     public Material mtBlue;
@@ -85,7 +85,7 @@ public class Story37 : MonoBehaviour
             enamyBlue[0].amin.SetFloat("Blend", 0);
             enamyBlue[0].Run(false);
             check = 9;
-            checkd2 = 1;
+            checkEnamyBlue1 = 1;
         }
         if (check == 10)
         {
@@ -321,7 +321,7 @@ public class Story37 : MonoBehaviour
     }
     IEnumerator DelayStart3()
     {
-        if (checkd2 == 4)
+        if (checkEnamyBlue1 == 4)
         {
             enamyBlue[1].amin.SetFloat("Blend", 0);
             yield return new WaitForSeconds(.12f);
@@ -420,26 +420,26 @@ public class Story37 : MonoBehaviour
                 StartCoroutine(DelayStart2());
             }
         }
-        if (checkd2 == 1)
+        if (checkEnamyBlue1 == 1)
         {
-            checkd2 = 2;
+            checkEnamyBlue1 = 2;
             enamyBlue[1].Run(false);
         }
-        if (checkd2 == 2)
+        if (checkEnamyBlue1 == 2)
         {
             if (enamyBlue[1].amin.transform.position.x <= tagetUpBlue.position.x)
             {
-                checkd2 = 3;
+                checkEnamyBlue1 = 3;
                 enamyBlue[1].amin.SetFloat("Blend", 2);
                 checkEnamyBlue2 = 1;
                 checkEnamyBlack2 = 1;
             }
         }
-        if (checkd2 == 3)
+        if (checkEnamyBlue1 == 3)
         {
             if (enamyBlue[1].amin.transform.position.y >= tagetFight.position.y)
             {
-                checkd2 = 4;
+                checkEnamyBlue1 = 4;
                 StartCoroutine(DelayStart3());
             }
         }

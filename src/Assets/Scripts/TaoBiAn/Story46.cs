@@ -19,8 +19,6 @@ public class Story46 : MonoBehaviour
     public GameObject bat;
     public GameObject batQuan;
     public GameObject batblue;
-    private GameObject dan;
-    private GameObject dan1;
     public Transform postTaget;
     public Transform postBack;
     private int check = -3;
@@ -145,7 +143,6 @@ public class Story46 : MonoBehaviour
         }
     }
     IEnumerator MakeQuan(List<Playerlv3> list, bool isBlack) {
-        int pose = 0;
         if (isBlack) {
             for (int i = 0; i < list.Count; i++) {
                 yield return new WaitForSeconds(0.3f);

@@ -20,8 +20,6 @@ public class Story43 : MonoBehaviour
     public List<Playerlv3> blackList = new List<Playerlv3>();
     public List<Playerlv3> blackList1 = new List<Playerlv3>();
     public List<Playerlv3> blueList = new List<Playerlv3>();
-    private GameObject dan;
-    private GameObject dan1;
     private int check=-3;
     void Start()
     {
@@ -133,7 +131,6 @@ public class Story43 : MonoBehaviour
     }
     IEnumerator MakeQuan(List<Playerlv3> list,bool isBlack)
     {
-        int pose=0;
         if(isBlack==true)
         {
             for(int i=0;i<list.Count;i++)
