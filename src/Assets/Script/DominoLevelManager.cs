@@ -63,23 +63,23 @@ public class DominoLevelManager : MonoBehaviour
                 {
                     cranesLv12[i].GetComponent<Animator>().SetTrigger("nha");
                 }
-                GameObject mass15 = GameObject.Find("maps/M16/Phz/aXX16");
-                mass15.GetComponent<Rigidbody2D>().mass =30;
+                GameObject aXX16 = GameObject.Find("maps/M16/Phz/aXX16");
+                aXX16.GetComponent<Rigidbody2D>().mass =30;
                 break;
             case 22:
             case 23:
                 Cranes.instance.GetComponent<Animator>().SetTrigger("nha");
-                GameObject ball29F = GameObject.Find("maps/M28/Phz/Soccer-Ball");
-                ball29F.GetComponent<Rigidbody2D>().gravityScale = 6;
-                ball29F.GetComponent<Rigidbody2D>().mass = 3;
-                GameObject ball29S = GameObject.Find("maps/M28/Phz/Soccer-Ball (1)");
-                ball29S.GetComponent<Rigidbody2D>().mass = 1.5f;
+                GameObject ball22F = GameObject.Find("maps/M28/Phz/Soccer-Ball");
+                ball22F.GetComponent<Rigidbody2D>().gravityScale = 6;
+                ball22F.GetComponent<Rigidbody2D>().mass = 3;
+                GameObject ball22S = GameObject.Find("maps/M28/Phz/Soccer-Ball (1)");
+                ball22S.GetComponent<Rigidbody2D>().mass = 1.5f;
                 break; 
             case 24:
                 Cranes.instance.GetComponent<Animator>().SetTrigger("nha");
-                GameObject ball29F1 = GameObject.Find("maps/M28/Phz/Soccer-Ball");
-                ball29F1.GetComponent<Rigidbody2D>().gravityScale = 6;
-                ball29F1.GetComponent<Rigidbody2D>().mass = 3;
+                GameObject ball24F = GameObject.Find("maps/M28/Phz/Soccer-Ball");
+                ball24F.GetComponent<Rigidbody2D>().gravityScale = 6;
+                ball24F.GetComponent<Rigidbody2D>().mass = 3;
                 List<GameObject> balls = new List<GameObject>();
                 GameObject ballList = GameObject.Find("maps/M28/Phz/blist");
                 foreach (Transform ball in ballList.transform)
@@ -95,27 +95,27 @@ public class DominoLevelManager : MonoBehaviour
                 break;
             case 25:
                 GameObject ball25 = GameObject.Find("maps/M24/Phz/Soccer-Ball");
-                GameObject whell25 = GameObject.Find("maps/M24/Phz/Wheel");
+                GameObject wheel25 = GameObject.Find("maps/M24/Phz/Wheel");
                 ball25.GetComponent<Rigidbody2D>().mass = 10;
                 ball25.GetComponent<Rigidbody2D>().gravityScale = 2.2f;
                 Cranes.instance.GetComponent<Animator>().SetTrigger("nha");
-                StartCoroutine(DelayLevel25(whell25));
+                StartCoroutine(DelayLevel25(wheel25));
                 break;
             case 26:
-                GameObject ball25C = GameObject.Find("maps/M24/Phz/Soccer-Ball");
-                GameObject whell25C = GameObject.Find("maps/M24/Phz/Wheel");
-                ball25C.GetComponent<Rigidbody2D>().mass = 10;
-                ball25C.GetComponent<Rigidbody2D>().gravityScale = 2.2f;
+                GameObject ball26 = GameObject.Find("maps/M24/Phz/Soccer-Ball");
+                GameObject wheel26 = GameObject.Find("maps/M24/Phz/Wheel");
+                ball26.GetComponent<Rigidbody2D>().mass = 10;
+                ball26.GetComponent<Rigidbody2D>().gravityScale = 2.2f;
                 Cranes.instance.GetComponent<Animator>().SetTrigger("nha");
-                StartCoroutine(DelayLevel26(whell25C));
+                StartCoroutine(DelayLevel26(wheel26));
                 break;
             case 29:
                 GameObject ball29 = GameObject.Find("maps/M24/Phz/Soccer-Ball");
-                GameObject whell29 = GameObject.Find("maps/M24/Phz/Wheel");
-                GameObject whell291 = GameObject.Find("maps/M24/Phz/Wheel (1)");
-                whell29.GetComponent<Rigidbody2D>().mass = 0.5f;
+                GameObject wheel29 = GameObject.Find("maps/M24/Phz/Wheel");
+                GameObject wheel29S = GameObject.Find("maps/M24/Phz/Wheel (1)");
+                wheel29.GetComponent<Rigidbody2D>().mass = 0.5f;
                 ball29.GetComponent<Rigidbody2D>().mass = 2;
-                whell291.GetComponent<Rigidbody2D>().mass = 0.61f;
+                wheel29S.GetComponent<Rigidbody2D>().mass = 0.61f;
                 Cranes.instance.GetComponent<Animator>().SetTrigger("nha");
                 break;
             case 13:
@@ -148,8 +148,8 @@ public class DominoLevelManager : MonoBehaviour
     IEnumerator DelayLevel26(GameObject wheel)
     {
         yield return new WaitForSeconds(3f);
-         GameObject ball29S = GameObject.Find("maps/M24/Phz/Soccer-Ball");
-        ball29S.GetComponent<Rigidbody2D>().velocity = new Vector2(-5, 0);
+         GameObject ball = GameObject.Find("maps/M24/Phz/Soccer-Ball");
+        ball.GetComponent<Rigidbody2D>().velocity = new Vector2(-5, 0);
         wheel.GetComponent<Rigidbody2D>().mass = 8;
         wheel.GetComponent<Rigidbody2D>().gravityScale = 2;
     }
