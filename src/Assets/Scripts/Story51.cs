@@ -17,7 +17,7 @@ public class Story51 : MonoBehaviour
     public Material mtZombie;
     public GameObject patical;
     public List<Playerlv3> zb = new List<Playerlv3>();
-    bool isacct = true;
+    bool canAttack = true;
     // Start is called before the first frame update
     void Start()
     {
@@ -117,9 +117,9 @@ public class Story51 : MonoBehaviour
     }
     public void OnZomBieActtack()
     {
-        if (isacct)
+        if (canAttack)
         {
-            isacct = false;
+            canAttack = false;
             playerUp.Ondie();
             playerUp.ShowDP3D();
             patical.SetActive(true);
