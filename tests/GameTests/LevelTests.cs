@@ -110,15 +110,23 @@ public class LevelTests : Game {
         wall.AddComponent<BoxCollider2D>();
         var man = LevelScene.Character("man", 0);
         foreach (var target in new[] { wall, man.gameObject }) {
-            var shot = Object.Instantiate(Bullet("boom " + target.name));
+            var bullet = Bullet("boom " + target.name);
+            bullet.GetComponent<Bullet>().bullet.tag = "boom " + target.name;
+            var shot = Object.Instantiate(bullet);
             Host.Step();
             Host.Trigger(shot, target);
             Host.Step();
             Assert.False(shot);
-            Assert.NotNull(GameObject.Find("boom " + target.name + "(Clone)"));
+            Assert.Single(GameObject.FindGameObjectsWithTag("boom " + target.name));
         }
         Assert.Contains("die", man.amin.triggers);
         Assert.True(man.transform.GetChild(2).gameObject.activeSelf);
+
+        Object.Instantiate(Bullet("boom")).GetComponent<Bullet>().bullet.tag = "boom";
+        Host.Step();
+        SceneManager.LoadScene("Main");
+        Host.Step();
+        Assert.Empty(GameObject.FindGameObjectsWithTag("boom"));
     }
 
     [Fact]

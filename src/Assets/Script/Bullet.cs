@@ -126,10 +126,4 @@ public class Bullet : MonoBehaviour
             }
         }
     }
-
-    private void OnDestroy()
-    {
-        GameObject bullet1 = Instantiate(bullet, this.transform.position, Quaternion.identity);
-        Destroy(bullet1, 1);
-    }
 }
