@@ -130,6 +130,22 @@ public class LevelTests : Game {
     }
 
     [Fact]
+    public void Story19CarriesTheBoysOnThePropsInTheirDepth() {
+        var story = new GameObject("Story19").AddComponent<Story19>();
+        for (int i = 0; i < 3; i++) story.boy.Add(LevelScene.Character("boy " + i, 0));
+        story.tagetStopClib = new GameObject("stop").transform;
+        story.tagetStopClib.position = new Vector3(100, -100, 0);
+        story.xaDu = new GameObject("xaDu");
+        story.xaDonDai = new GameObject("xaDonDai");
+        foreach (var (check, prop, boy) in new[] { (8, story.xaDu, story.boy[1]), (12, story.xaDonDai, story.boy[2]) }) {
+            story.check = check;
+            LevelScene.Child(prop, "grip").transform.position = new Vector3(1, 3, 0);
+            Host.Step();
+            Assert.Equal(new Vector3(1, 1, 0), boy.amin.transform.position);
+        }
+    }
+
+    [Fact]
     public void TrollLevel5BallIsKickedBackAndKillsThePusherOrTheKicker() {
         foreach (int script in new[] { 3, 5 }) {
             Host.Reset();

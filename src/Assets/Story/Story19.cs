@@ -468,7 +468,7 @@ public class Story19: MonoBehaviour
             xaDu.transform.position = new Vector3(xaDu.transform.position.x, xaDu.transform.position.y,
                 boy[1].amin.transform.position.z);
             boy[1].amin.transform.position = new Vector3(xaDu.transform.GetChild(0).position.x,
-                xaDu.transform.GetChild(0).position.y - 2, xaDu.transform.GetChild(0).position.y);
+                xaDu.transform.GetChild(0).position.y - 2, xaDu.transform.GetChild(0).position.z);
             if (boy[1].amin.transform.GetChild(1).position.x > tagetStopClib.position.x)
             {
                 check = 9;
@@ -493,7 +493,7 @@ public class Story19: MonoBehaviour
             xaDonDai.transform.position = new Vector3(xaDonDai.transform.position.x, xaDonDai.transform.position.y,
                 boy[2].amin.transform.position.z);
             boy[2].amin.transform.position = new Vector3(xaDonDai.transform.GetChild(0).position.x,
-                xaDonDai.transform.GetChild(0).position.y - 2, xaDonDai.transform.GetChild(0).position.y);
+                xaDonDai.transform.GetChild(0).position.y - 2, xaDonDai.transform.GetChild(0).position.z);
         }
         if (check == 13)
         {
