@@ -9,6 +9,10 @@ using UnityEngine.UI;
 public static class Program {
     public static int Main(string[] args) {
         int choice = args.Length > 0 && int.TryParse(args[0], out var n) ? n : 1;
+        if (choice != 1 && choice != 2) {
+            Console.Error.WriteLine("Usage: PlayLevel [choice 1|2] [practice]");
+            return 1;
+        }
         var ui = LevelScene.Common(Mod.story, 31);
         var story = Story31Scene();
         var choices = new[] { LevelScene.Choice(story.enamy1), LevelScene.Choice(story.enamy2) };

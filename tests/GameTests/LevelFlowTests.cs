@@ -12,6 +12,11 @@ public class LevelFlowTests : Game {
         Assert.NotNull(GameObject.Find("Dieth(Clone)"));
         Host.Run(4);
         Assert.Equal("+7", TextOf(ui.key.transform.GetChild(2).gameObject));
+        var sound = SoundManager.instance;
+        Object.Instantiate(ui.sound);
+        Host.Step();
+        Assert.Same(sound, SoundManager.instance);
+        Assert.Equal(1, Program.Main(new[] { "3" }));
 
         Host.Reset();
         ui = Level(Mod.troll, 4);

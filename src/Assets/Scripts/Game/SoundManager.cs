@@ -12,6 +12,10 @@ public class SoundManager : MonoBehaviour {
     private bool isHooray;
 
     private void Awake() {
+        if (instance != null && instance != this) {
+            Destroy(gameObject);
+            return;
+        }
         instance = this;
         DontDestroyOnLoad(gameObject);
     }
