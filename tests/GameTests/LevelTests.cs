@@ -74,6 +74,7 @@ public class LevelTests : Game {
         bullet.AddComponent<Rigidbody2D>();
         bullet.AddComponent<CircleCollider2D>().isTrigger = true;
         bullet.AddComponent<Bullet>().bullet = Host.Prefab(explosion);
+        bullet.GetComponent<Bullet>().bullet.tag = explosion;
         return bullet;
     }
 
@@ -110,9 +111,7 @@ public class LevelTests : Game {
         wall.AddComponent<BoxCollider2D>();
         var man = LevelScene.Character("man", 0);
         foreach (var target in new[] { wall, man.gameObject }) {
-            var bullet = Bullet("boom " + target.name);
-            bullet.GetComponent<Bullet>().bullet.tag = "boom " + target.name;
-            var shot = Object.Instantiate(bullet);
+            var shot = Object.Instantiate(Bullet("boom " + target.name));
             Host.Step();
             Host.Trigger(shot, target);
             Host.Step();
@@ -122,7 +121,7 @@ public class LevelTests : Game {
         Assert.Contains("die", man.amin.triggers);
         Assert.True(man.transform.GetChild(2).gameObject.activeSelf);
 
-        Object.Instantiate(Bullet("boom")).GetComponent<Bullet>().bullet.tag = "boom";
+        Object.Instantiate(Bullet("boom"));
         Host.Step();
         SceneManager.LoadScene("Main");
         Host.Step();
